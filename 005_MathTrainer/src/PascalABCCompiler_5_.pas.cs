@@ -1,0 +1,753 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Management;
+using System.Resources;
+using System.Windows.Forms;
+using PABCSystem;
+using GraphABC;
+using System.Drawing.Imaging;
+using System.Drawing.Text;
+using System.Runtime.CompilerServices;
+using System.Numerics;
+
+namespace MathTrainer
+{
+  public partial class Trainer
+  {
+    /// <summary>
+    /// Runs once per process: marks the program as windowed rather than console, records the
+    /// Russian locale settings, and then calls the setup routines of the four runtime classes in a
+    /// fixed order.
+    /// </summary>
+    public static void EnsureInitialized()
+    {
+      // The flag is raised before any setup call below, so a call made again while those calls run
+      // returns at once and the locale entries are added only once per process.
+      if (IsConfigured) return;
+      IsConfigured = true;
+      PABCSystem.PABCSystem.IsConsoleApplication = false;
+      PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+      PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
+      PABCSystem_implementation______.PABCSystem_implementation______.ec();
+      PABCExtensions_implementation______.PABCExtensions_implementation______.eg();
+      GraphABCHelper_implementation______.GraphABCHelper_implementation______.eh();
+      GraphABC_implementation______.GraphABC_implementation______.ei();
+    }
+    /// <summary>
+    /// Clears the prompt, mark and result texts and prepares both text files again on every call,
+    /// but keeps any tables that already exist.
+    /// </summary>
+    public static void ResetState()
+    {
+      SegmentA = "";
+      SegmentB = "";
+      SegmentC = "";
+      SegmentD = "";
+      SegmentE = "";
+      SegmentF = "";
+      OutText = "";
+      MarkText = "";
+      ZoneText = "";
+      ZoneTextAlt = "";
+      prim = "";
+      ColumnText = "";
+      PromptText1 = "";
+      PromptText2 = "";
+      PromptText3 = "";
+      PromptText4 = "";
+      PromptText5 = "";
+      PromptText6 = "";
+      PromptText7 = "";
+      PABCSystem.PABCSystem.TextFileInit(ref InputFile);
+      PABCSystem.PABCSystem.TextFileInit(ref OutputFile);
+      // The test uses "is null" rather than "==" because these table types overload "==" to
+      // compare elements, and that overload would read through a null operand. Tables are created
+      // only on the first reset and are not emptied afterwards, so their contents survive every
+      // later reset.
+      if (schet_rez is null) schet_rez = new StringBuffer();
+      if (otm_rez is null) otm_rez = new DoubleArray();
+      if (otm_rezS is null) otm_rezS = new StringRecord();
+      if (tema is null) tema = new StringTable();
+      if (prim1 is null) prim1 = new StringTable();
+      if (otm is null) otm = new DoubleTable151();
+    }
+  }
+  
+  public class ProgramMarkAttribute : Attribute
+    {}
+}
+namespace GraphABC
+{
+  
+  public enum BrushStyleType
+    {
+    bsSolid = 0,
+    bsClear = 1,
+    bsHatch = 2,
+    bsGradient = 3,
+    bsNone = 4
+  }
+  
+  public enum FontStyleType
+    {
+    /// <summary>
+    /// The styles combine as bits: bold is 1, italic is 2 and underline is 4. For example, bold,
+    /// italic and underline together give 1 + 2 + 4 = 7.
+    /// </summary>
+    fsNormal = 0,
+    fsBold = 1,
+    fsItalic = 2,
+    fsBoldItalic = 3,
+    fsUnderline = 4,
+    fsBoldUnderline = 5,
+    fsItalicUnderline = 6,
+    fsBoldItalicUnderline = 7
+  }
+}
+namespace PABCSystem
+{
+  
+  /// <summary>
+  /// Each read overload stores its result in the argument passed by reference.
+  /// </summary>
+  public interface IOSystem
+  {
+    int peek();
+    char read_symbol();
+    void read(ref int x);
+    void read(ref double x);
+    void read(ref char x);
+    void read(ref System.String x);
+    void read(ref byte x);
+    void read(ref sbyte x);
+    void read(ref short x);
+    void read(ref ushort x);
+    void read(ref uint x);
+    void read(ref long x);
+    void read(ref ulong x);
+    void read(ref float x);
+    void read(ref System.Boolean x);
+    void read(ref BigInteger x);
+    void readln();
+    System.String ReadLine();
+    System.String ReadLexem();
+    void write(System.Object obj);
+    unsafe void write(void* p);
+    void writeln();
+  }
+}
+
+
+namespace MathTrainer
+{
+  using System.Collections;
+  using System;
+  
+  /// <summary>
+  /// Результат расчета
+  /// </summary>
+  public sealed partial class StringBuffer : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+    { // класс с нулевой базой индексации
+    
+    public StringBuffer() : base()
+    {
+      // Every slot starts as an empty string rather than null, so a slot can be read and used
+      // without a null check.
+      this.NullBasedArray = new string[UpperIndex];
+      {
+        int count = UpperIndex;
+        System.Int32 i = 0;
+        while (i < count)
+          {
+          this.NullBasedArray[i] = "";
+          i++;
+        }
+      }
+    }
+    
+    /// <summary>
+    /// Copies every slot into a fresh table. Strings are immutable, so later writes to either table
+    /// leave the other unchanged.
+    /// </summary>
+    public StringBuffer Clone()
+    {
+      StringBuffer copy = new StringBuffer();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
+      return copy;
+    }
+    #region Index Operator
+    
+    /// <summary>
+    /// The indexer is published under the name "index" instead of the default "Item" for callers in
+    /// other .NET languages.
+    /// </summary>
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.String this[int param]
+    {
+      get
+      {
+        // Indices run from 1 to UpperIndex, so index 1 reads slot 0 and index UpperIndex reads the
+        // last slot. An index of 0 or above UpperIndex throws IndexOutOfRangeException.
+        return NullBasedArray[param-1];
+      }
+      set
+      {
+        NullBasedArray[param-1] = value;
+      }
+    }
+    #endregion  
+    
+    /// <summary>
+    /// Enumeration walks the whole backing array from slot 0. Index 1 therefore comes first, and
+    /// all UpperIndex slots are yielded, including ones never set.
+    /// </summary>
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    /// <summary>
+    /// Both operands must be non-null. Elements are compared in order with string "==", which
+    /// compares by ordinal value, and the first difference decides the result.
+    /// </summary>
+    public static System.Boolean operator==(StringBuffer a, StringBuffer b)
+    {
+      System.Int32 i = 0;
+      while (i < StringBuffer.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    /// <summary>
+    /// This is always the exact negation of "==" over the same elements.
+    /// </summary>
+    public static System.Boolean operator!=(StringBuffer a, StringBuffer b)
+    {
+      System.Int32 i = 0;
+      while (i < StringBuffer.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    /// <summary>
+    /// An explicit static constructor, even an empty one, makes static field initializers run at
+    /// the first use of the type rather than at a time the runtime chooses.
+    /// </summary>
+    static StringBuffer()
+    {}
+  }
+  
+  /// <summary>
+  /// Результат расчета
+  /// </summary>
+  public sealed partial class DoubleArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
+    { // класс с нулевой базой индексации
+    
+    public DoubleArray() : base()
+    {
+      // Slots start at 0.0, the default value for double.
+      this.NullBasedArray = new double[UpperIndex];
+    }
+    
+    public DoubleArray Clone()
+    {
+      DoubleArray copy = new DoubleArray();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
+      return copy;
+    }
+    #region Index Operator
+    
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.Double this[int param]
+    {
+      get
+      {
+        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        return NullBasedArray[param-1];
+      }
+      set
+      {
+        NullBasedArray[param-1] = value;
+      }
+    }
+    #endregion  
+    
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<double> System.Collections.Generic.IEnumerable<double>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<double>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    /// <summary>
+    /// Both operands must be non-null, since their elements are read directly. Double "==" treats
+    /// NaN as unequal to itself, so a table holding NaN never equals even itself. By the same rule,
+    /// 0.0 and -0.0 compare equal.
+    /// </summary>
+    public static System.Boolean operator==(DoubleArray a, DoubleArray b)
+    {
+      System.Int32 i = 0;
+      while (i < DoubleArray.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    public static System.Boolean operator!=(DoubleArray a, DoubleArray b)
+    {
+      System.Int32 i = 0;
+      while (i < DoubleArray.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    static DoubleArray()
+    {}
+  }
+  
+  /// <summary>
+  /// Результат расчета
+  /// </summary>
+  public sealed partial class StringRecord : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+    { // класс с нулевой базой индексации
+    
+    public StringRecord() : base()
+    {
+      this.NullBasedArray = new string[UpperIndex];
+      {
+        int count = UpperIndex;
+        System.Int32 i = 0;
+        while (i < count)
+          {
+          this.NullBasedArray[i] = "";
+          i++;
+        }
+      }
+    }
+    
+    public StringRecord Clone()
+    {
+      StringRecord copy = new StringRecord();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
+      return copy;
+    }
+    #region Index Operator
+    
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.String this[int param]
+    {
+      get
+      {
+        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        return NullBasedArray[param-1];
+      }
+      set
+      {
+        NullBasedArray[param-1] = value;
+      }
+    }
+    #endregion  
+    
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    public static System.Boolean operator==(StringRecord a, StringRecord b)
+    {
+      System.Int32 i = 0;
+      while (i < StringRecord.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    public static System.Boolean operator!=(StringRecord a, StringRecord b)
+    {
+      System.Int32 i = 0;
+      while (i < StringRecord.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    static StringRecord()
+    {}
+  }
+  
+  public sealed partial class StringTable : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+    { // класс с нулевой базой индексации
+    
+    public StringTable() : base()
+    {
+      this.NullBasedArray = new string[UpperIndex];
+      {
+        int count = UpperIndex;
+        System.Int32 i = 0;
+        while (i < count)
+          {
+          this.NullBasedArray[i] = "";
+          i++;
+        }
+      }
+    }
+    
+    public StringTable Clone()
+    {
+      StringTable copy = new StringTable();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
+      return copy;
+    }
+    #region Index Operator
+    
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.String this[int param]
+    {
+      get
+      {
+        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        return NullBasedArray[param-1];
+      }
+      set
+      {
+        NullBasedArray[param-1] = value;
+      }
+    }
+    #endregion  
+    
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    public static System.Boolean operator==(StringTable a, StringTable b)
+    {
+      System.Int32 i = 0;
+      while (i < StringTable.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    public static System.Boolean operator!=(StringTable a, StringTable b)
+    {
+      System.Int32 i = 0;
+      while (i < StringTable.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    static StringTable()
+    {}
+  }
+  
+  public sealed partial class DoubleTable151 : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
+    { // класс с нулевой базой индексации
+    
+    public DoubleTable151() : base()
+    {
+      // The 151 slots hold indices 0 to 150, and every value starts at 0.0.
+      this.NullBasedArray = new double[151];
+    }
+    
+    public DoubleTable151 Clone()
+    {
+      DoubleTable151 copy = new DoubleTable151();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, 151);
+      return copy;
+    }
+    #region Index Operator
+    
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.Double this[int param]
+    {
+      get
+      {
+        // Unlike the other tables, indices here run from 0 to 150 and each maps to the slot with
+        // the same number.
+        return NullBasedArray[param-0];
+      }
+      set
+      {
+        NullBasedArray[param-0] = value;
+      }
+    }
+    #endregion  
+    
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<double> System.Collections.Generic.IEnumerable<double>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<double>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    public static System.Boolean operator==(DoubleTable151 a, DoubleTable151 b)
+    {
+      System.Int32 i = 0;
+      while (i < 151)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    public static System.Boolean operator!=(DoubleTable151 a, DoubleTable151 b)
+    {
+      System.Int32 i = 0;
+      while (i < 151)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    static DoubleTable151()
+    {}
+  }
+  
+  public sealed partial class StringSlots : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+    { // класс с нулевой базой индексации
+    
+    public StringSlots() : base()
+    {
+      this.NullBasedArray = new string[UpperIndex];
+      {
+        int count = UpperIndex;
+        System.Int32 i = 0;
+        while (i < count)
+          {
+          this.NullBasedArray[i] = "";
+          i++;
+        }
+      }
+    }
+    
+    public StringSlots Clone()
+    {
+      StringSlots copy = new StringSlots();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
+      return copy;
+    }
+    #region Index Operator
+    
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.String this[int param]
+    {
+      get
+      {
+        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        return NullBasedArray[param-1];
+      }
+      set
+      {
+        NullBasedArray[param-1] = value;
+      }
+    }
+    #endregion  
+    
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    public static System.Boolean operator==(StringSlots a, StringSlots b)
+    {
+      System.Int32 i = 0;
+      while (i < StringSlots.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    public static System.Boolean operator!=(StringSlots a, StringSlots b)
+    {
+      System.Int32 i = 0;
+      while (i < StringSlots.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    static StringSlots()
+    {}
+  }
+  
+  public sealed partial class StringVector : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+    { // класс с нулевой базой индексации
+    
+    public StringVector() : base()
+    {
+      this.NullBasedArray = new string[UpperIndex];
+      {
+        int count = UpperIndex;
+        System.Int32 i = 0;
+        while (i < count)
+          {
+          this.NullBasedArray[i] = "";
+          i++;
+        }
+      }
+    }
+    
+    public StringVector Clone()
+    {
+      StringVector copy = new StringVector();
+      System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
+      return copy;
+    }
+    #region Index Operator
+    
+    [System.Runtime.CompilerServices.IndexerName("index")]
+    internal System.String this[int param]
+    {
+      get
+      {
+        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        return NullBasedArray[param-1];
+      }
+      set
+      {
+        NullBasedArray[param-1] = value;
+      }
+    }
+    #endregion  
+    
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+      return this.NullBasedArray.GetEnumerator();
+    }
+    
+    System.Collections.Generic.IEnumerator<string> System.Collections.Generic.IEnumerable<string>.GetEnumerator()
+    {
+      return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
+    }
+    
+    public static System.Boolean operator==(StringVector a, StringVector b)
+    {
+      System.Int32 i = 0;
+      while (i < StringVector.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return false;
+        }
+        i++;
+      }
+      return true;
+    }
+    
+    public static System.Boolean operator!=(StringVector a, StringVector b)
+    {
+      System.Int32 i = 0;
+      while (i < StringVector.UpperIndex)
+        {
+        if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
+          {
+          return true;
+        }
+        i++;
+      }
+      return false;
+    }
+    
+    static StringVector()
+    {}
+  }
+}
+
+#pragma warning restore 0219
+#pragma warning restore 0168
+#pragma warning restore 0162
+#pragma warning restore 0661
+#pragma warning restore 0660
+#pragma warning restore 0642
+#pragma warning restore 0675

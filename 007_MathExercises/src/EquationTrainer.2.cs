@@ -1,0 +1,433 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Numerics;
+
+namespace MathExercises
+{
+	public partial class EquationTrainer
+	{
+		/// <summary>
+		/// Later calls do nothing while IsFinished is true.
+		/// </summary>
+		public static void Initialize()
+		{
+			if (!IsFinished)
+			{
+				// The flag is set before the init calls, so a call to Initialize made while they
+				// run returns at once, and the config keys are added only once.
+				IsFinished = true;
+				PABCSystem.PABCSystem.IsConsoleApplication = false;
+				// The locale is set before the runtime modules below are initialised.
+				PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+				PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
+				PABCSystem_implementation______.PABCSystem_implementation______.init();
+				PABCExtensions_implementation______.PABCExtensions_implementation______.init();
+				GraphABCHelper_implementation______.GraphABCHelper_implementation______.init();
+				GraphABC_implementation______.GraphABC_implementation______.init();
+			}
+		}
+		
+		/// <summary>
+		/// Clears the shared texts to "" and resets both text files. Tables are created only when
+		/// missing.
+		/// </summary>
+		public static void ResetState()
+		{
+			FirstText = "";
+			SecondText = "";
+			TextC = "";
+			FourthText = "";
+			Outline = "";
+			Mark = "";
+			Sign = "";
+			SignAlt = "";
+			prim = "";
+			Buffer = "";
+			// Passing by ref lets TextFileInit set up the fields themselves.
+			PABCSystem.PABCSystem.TextFileInit(ref KeyFile);
+			PABCSystem.PABCSystem.TextFileInit(ref ReportFile);
+			// The cast to object makes this a reference test, because the overloaded == of these
+			// tables reads both arrays. A table that already exists is kept with its contents, not
+			// cleared.
+			if ((object)schet_rez == null) schet_rez = new ResultTable(); 
+			if ((object)otm_rez == null) otm_rez = new ResultValues(); 
+			if ((object)otm_rezS == null) otm_rezS = new ResultSymbols(); 
+			if ((object)tema == null) tema = new TopicStrings(); 
+			if ((object)prim1 == null) prim1 = new TopicStrings(); 
+			if ((object)otm == null) otm = new MarkValues(); 
+		}
+	}
+	public class SessionMarkerAttribute : Attribute
+	{
+	}
+}
+namespace GraphABC
+{
+	public enum BrushStyleType
+	{
+		bsSolid = 0,
+		bsClear = 1,
+		bsHatch = 2,
+		bsGradient = 3,
+		bsNone = 4,
+	}
+	public enum FontStyleType
+	{
+		fsNormal = 0,
+		fsBold = 1,
+		fsItalic = 2,
+		fsBoldItalic = 3,
+		fsUnderline = 4,
+		fsBoldUnderline = 5,
+		fsItalicUnderline = 6,
+		/// <summary>
+		/// Values combine as bit flags with Bold 1, Italic 2 and Underline 4, so
+		/// fsBoldItalicUnderline is 1 | 2 | 4 = 7.
+		/// </summary>
+		fsBoldItalicUnderline = 7,
+	}
+}
+namespace PABCSystem
+{
+	public  interface IOSystem
+	{
+		int peek();
+		char read_symbol();
+		void read(ref int x);
+		void read(ref double x);
+		void read(ref char x);
+		void read(ref string x);
+		void read(ref byte x);
+		void read(ref sbyte x);
+		void read(ref short x);
+		void read(ref ushort x);
+		void read(ref uint x);
+		void read(ref long x);
+		void read(ref ulong x);
+		void read(ref float x);
+		void read(ref bool x);
+		void read(ref BigInteger x);
+		void readln();
+		string ReadLine();
+		string ReadLexem();
+		void write(object obj);
+		unsafe void write(void* p);
+		void writeln();
+	}
+}
+namespace MathExercises
+{
+	public sealed partial class ResultTable : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	{
+		public ResultTable()
+		{
+			// Every slot starts as "" rather than null.
+			NullBasedArray = new System.String [UpperIndex];
+			for (int __ind = 0; __ind < UpperIndex; __ind++)
+				NullBasedArray[__ind] = "";
+		}
+		public ResultTable Clone()
+		{
+			// Strings are immutable, so a later write to either table never shows in the other.
+			ResultTable __res = new ResultTable();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.String this[System.Int32 param]
+		{
+			// Indexes are 1-based. this[1] reads slot 0 and this[UpperIndex] reads the last slot,
+			// while 0 or UpperIndex + 1 throws IndexOutOfRangeException.
+			get { return NullBasedArray[param - 1]; }
+			set { NullBasedArray[param - 1] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		/// <summary>
+		/// Yields slots in array order, so the element read as this[1] comes first.
+		/// </summary>
+		public IEnumerator<System.String> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (ResultTable left, ResultTable right)
+		{
+			// Compares slot by slot with string ==, which tests contents rather than references.
+			// The first difference ends the loop.
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return false;
+			return true;
+		}
+		public static bool operator != (ResultTable left, ResultTable right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return true;
+			return false;
+		}
+	}
+	public sealed partial class ResultValues : IEnumerable, System.Collections.Generic.IEnumerable<double>
+	{
+		/// <summary>
+		/// Slots start at 0.0.
+		/// </summary>
+		public ResultValues() => NullBasedArray = new System.Double [UpperIndex];
+		public ResultValues Clone()
+		{
+			ResultValues __res = new ResultValues();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.Double this[System.Int32 param]
+		{
+			get { return NullBasedArray[param - 1]; }
+			set { NullBasedArray[param - 1] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		public IEnumerator<System.Double> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.Double>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (ResultValues left, ResultValues right)
+		{
+			// Uses double equality, so a NaN slot never matches and a table holding NaN is != even
+			// to its own Clone.
+			for(int i = 0; i < UpperIndex; i++)
+				if (!(left.NullBasedArray[i] == right.NullBasedArray[i]))
+					return false;
+			return true;
+		}
+		public static bool operator != (ResultValues left, ResultValues right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (!(left.NullBasedArray[i] == right.NullBasedArray[i]))
+					return true;
+			return false;
+		}
+	}
+	public sealed partial class ResultSymbols : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	{
+		public ResultSymbols()
+		{
+			NullBasedArray = new System.String [UpperIndex];
+			for (int __ind = 0; __ind < UpperIndex; __ind++)
+				NullBasedArray[__ind] = "";
+		}
+		public ResultSymbols Clone()
+		{
+			ResultSymbols __res = new ResultSymbols();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.String this[System.Int32 param]
+		{
+			get { return NullBasedArray[param - 1]; }
+			set { NullBasedArray[param - 1] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		public IEnumerator<System.String> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (ResultSymbols left, ResultSymbols right)
+		{
+			// Same slot-by-slot content test as ResultTable.
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return false;
+			return true;
+		}
+		public static bool operator != (ResultSymbols left, ResultSymbols right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return true;
+			return false;
+		}
+	}
+	public sealed partial class TopicStrings : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	{
+		public TopicStrings()
+		{
+			NullBasedArray = new System.String [UpperIndex];
+			for (int __ind = 0; __ind < UpperIndex; __ind++)
+				NullBasedArray[__ind] = "";
+		}
+		public TopicStrings Clone()
+		{
+			TopicStrings __res = new TopicStrings();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.String this[System.Int32 param]
+		{
+			get { return NullBasedArray[param - 1]; }
+			set { NullBasedArray[param - 1] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		public IEnumerator<System.String> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (TopicStrings left, TopicStrings right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return false;
+			return true;
+		}
+		public static bool operator != (TopicStrings left, TopicStrings right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return true;
+			return false;
+		}
+	}
+	public sealed partial class MarkValues : IEnumerable, System.Collections.Generic.IEnumerable<double>
+	{
+		/// <summary>
+		/// Slots start at 0.0, and 201 is used directly here instead of UpperIndex.
+		/// </summary>
+		public MarkValues() => NullBasedArray = new System.Double [201];
+		public MarkValues Clone()
+		{
+			MarkValues __res = new MarkValues();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, 201);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.Double this[System.Int32 param]
+		{
+			// Unlike the other tables, this one is 0-based over 201 slots. this[0] is the first
+			// slot and this[200] the last, while 201 throws.
+			get { return NullBasedArray[param - 0]; }
+			set { NullBasedArray[param - 0] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		public IEnumerator<System.Double> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.Double>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (MarkValues left, MarkValues right)
+		{
+			// Loops over all 201 slots from index 0, matching the 0-based indexer.
+			for(int i = 0; i < 201; i++)
+				if (!(left.NullBasedArray[i] == right.NullBasedArray[i]))
+					return false;
+			return true;
+		}
+		public static bool operator != (MarkValues left, MarkValues right)
+		{
+			for(int i = 0; i < 201; i++)
+				if (!(left.NullBasedArray[i] == right.NullBasedArray[i]))
+					return true;
+			return false;
+		}
+	}
+	public sealed partial class SpareStrings : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	{
+		public SpareStrings()
+		{
+			NullBasedArray = new System.String [UpperIndex];
+			for (int __ind = 0; __ind < UpperIndex; __ind++)
+				NullBasedArray[__ind] = "";
+		}
+		public SpareStrings Clone()
+		{
+			SpareStrings __res = new SpareStrings();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.String this[System.Int32 param]
+		{
+			get { return NullBasedArray[param - 1]; }
+			set { NullBasedArray[param - 1] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		public IEnumerator<System.String> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (SpareStrings left, SpareStrings right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return false;
+			return true;
+		}
+		public static bool operator != (SpareStrings left, SpareStrings right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return true;
+			return false;
+		}
+	}
+	public sealed partial class SpareBuffer : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	{
+		public SpareBuffer()
+		{
+			NullBasedArray = new System.String [UpperIndex];
+			for (int __ind = 0; __ind < UpperIndex; __ind++)
+				NullBasedArray[__ind] = "";
+		}
+		public SpareBuffer Clone()
+		{
+			SpareBuffer __res = new SpareBuffer();
+			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
+			return __res;
+		}
+		[System.Runtime.CompilerServices.IndexerName("index")]
+		internal System.String this[System.Int32 param]
+		{
+			get { return NullBasedArray[param - 1]; }
+			set { NullBasedArray[param - 1] = value; }
+		}
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return NullBasedArray.GetEnumerator();
+		}
+		public IEnumerator<System.String> GetEnumerator()
+		{
+			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
+		}
+		public static bool operator == (SpareBuffer left, SpareBuffer right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return false;
+			return true;
+		}
+		public static bool operator != (SpareBuffer left, SpareBuffer right)
+		{
+			for(int i = 0; i < UpperIndex; i++)
+				if (left.NullBasedArray[i] != right.NullBasedArray[i])
+					return true;
+			return false;
+		}
+	}
+}
