@@ -77,68 +77,6 @@ namespace MathTrainer
   public class ProgramMarkAttribute : Attribute
     {}
 }
-namespace GraphABC
-{
-  
-  public enum BrushStyleType
-    {
-    bsSolid = 0,
-    bsClear = 1,
-    bsHatch = 2,
-    bsGradient = 3,
-    bsNone = 4
-  }
-  
-  public enum FontStyleType
-    {
-    /// <summary>
-    /// The styles combine as bits: bold is 1, italic is 2 and underline is 4. For example, bold,
-    /// italic and underline together give 1 + 2 + 4 = 7.
-    /// </summary>
-    fsNormal = 0,
-    fsBold = 1,
-    fsItalic = 2,
-    fsBoldItalic = 3,
-    fsUnderline = 4,
-    fsBoldUnderline = 5,
-    fsItalicUnderline = 6,
-    fsBoldItalicUnderline = 7
-  }
-}
-namespace PABCSystem
-{
-  
-  /// <summary>
-  /// Each read overload stores its result in the argument passed by reference.
-  /// </summary>
-  public interface IOSystem
-  {
-    int peek();
-    char read_symbol();
-    void read(ref int x);
-    void read(ref double x);
-    void read(ref char x);
-    void read(ref System.String x);
-    void read(ref byte x);
-    void read(ref sbyte x);
-    void read(ref short x);
-    void read(ref ushort x);
-    void read(ref uint x);
-    void read(ref long x);
-    void read(ref ulong x);
-    void read(ref float x);
-    void read(ref System.Boolean x);
-    void read(ref BigInteger x);
-    void readln();
-    System.String ReadLine();
-    System.String ReadLexem();
-    void write(System.Object obj);
-    unsafe void write(void* p);
-    void writeln();
-  }
-}
-
-
 namespace MathTrainer
 {
   using System.Collections;

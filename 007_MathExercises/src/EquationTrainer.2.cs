@@ -62,60 +62,6 @@ namespace MathExercises
 	{
 	}
 }
-namespace GraphABC
-{
-	public enum BrushStyleType
-	{
-		bsSolid = 0,
-		bsClear = 1,
-		bsHatch = 2,
-		bsGradient = 3,
-		bsNone = 4,
-	}
-	public enum FontStyleType
-	{
-		fsNormal = 0,
-		fsBold = 1,
-		fsItalic = 2,
-		fsBoldItalic = 3,
-		fsUnderline = 4,
-		fsBoldUnderline = 5,
-		fsItalicUnderline = 6,
-		/// <summary>
-		/// Values combine as bit flags with Bold 1, Italic 2 and Underline 4, so
-		/// fsBoldItalicUnderline is 1 | 2 | 4 = 7.
-		/// </summary>
-		fsBoldItalicUnderline = 7,
-	}
-}
-namespace PABCSystem
-{
-	public  interface IOSystem
-	{
-		int peek();
-		char read_symbol();
-		void read(ref int x);
-		void read(ref double x);
-		void read(ref char x);
-		void read(ref string x);
-		void read(ref byte x);
-		void read(ref sbyte x);
-		void read(ref short x);
-		void read(ref ushort x);
-		void read(ref uint x);
-		void read(ref long x);
-		void read(ref ulong x);
-		void read(ref float x);
-		void read(ref bool x);
-		void read(ref BigInteger x);
-		void readln();
-		string ReadLine();
-		string ReadLexem();
-		void write(object obj);
-		unsafe void write(void* p);
-		void writeln();
-	}
-}
 namespace MathExercises
 {
 	public sealed partial class ResultTable : IEnumerable, System.Collections.Generic.IEnumerable<string>
