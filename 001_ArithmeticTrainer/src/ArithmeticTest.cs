@@ -504,7 +504,7 @@ namespace ArithmeticTrainer
 				// key_old is reset so the menu is redrawn once per arrow press, not on every 100
 				// ms pass.
 				key_old = 20;
-				for (int item = 1; item <= 13; item++)
+				for (int item = 1; item <= 12; item++)
 				{
 					// The hit boxes are the drawn item rectangles moved by the window offset,
 					// because mouse coordinates do not include the coordinate origin.
