@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,19 +15,7 @@ namespace Tests
     static object Call(string name, params object[] args) =>
       typeof(ArithmeticTest).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
 
-    static Thread Start(ThreadStart body)
-    {
-      var thread = new Thread(body) { IsBackground = true };
-      thread.Start();
-      return thread;
-    }
-
-    /// <summary>Presses a key and waits until the program's loop has taken it.</summary>
-    static void Press(char key)
-    {
-      ArithmeticTest.Keypress(key);
-      WaitFor(() => ArithmeticTest.LastKeyChar != key);
-    }
+    static void Press(char key) => Press(ArithmeticTest.Keypress, () => ArithmeticTest.LastKeyChar, key);
 
     [Fact]
     public void EachTopicAsksSumsWhoseAnswerFitsTheText()
@@ -92,6 +81,15 @@ namespace Tests
       ArithmeticTest.otm_rezS.NullBasedArray[13] = "";
       Assert.Equal(7.5, ArithmeticTest.rez_load());
       Assert.Equal("7.5", ArithmeticTest.otm_rezS.NullBasedArray[13]);
+    }
+
+    [Fact]
+    public void ResultsTableGivesEachTopicUpToTheCurrentOneItsRow()
+    {
+      ArithmeticTest.ShowResults(3);
+      foreach (int row in new[] { 1, 2, 3 })
+        Assert.Equal(Color.Blue.ToArgb(), Pixel(155, row * 40 + 27).ToArgb());
+      Assert.NotEqual(Color.Blue.ToArgb(), Pixel(155, 4 * 40 + 27).ToArgb());
     }
 
     [Fact]

@@ -49,6 +49,27 @@ namespace Tests
       Xdotool("key Return");
     }
 
+    protected static Thread Start(ThreadStart body)
+    {
+      var thread = new Thread(body) { IsBackground = true };
+      thread.Start();
+      return thread;
+    }
+
+    /// <summary>Hands a key to a program's key handler and waits until its loop has taken it.</summary>
+    protected static void Press(Action<char> keypress, Func<char> lastKey, char key)
+    {
+      keypress(key);
+      WaitFor(() => lastKey() != key);
+    }
+
+    /// <summary>The colour the window shows at (x, y).</summary>
+    protected static Color Pixel(int x, int y)
+    {
+      var buffer = ((GraphABC.GraphForm)Form).Buffer;
+      lock (buffer) return buffer.GetPixel(x, y);
+    }
+
     static void Xdotool(string args) => Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
   }
 }
