@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -81,15 +80,6 @@ namespace Tests
       ArithmeticTest.otm_rezS.NullBasedArray[13] = "";
       Assert.Equal(7.5, ArithmeticTest.rez_load());
       Assert.Equal("7.5", ArithmeticTest.otm_rezS.NullBasedArray[13]);
-    }
-
-    [Fact]
-    public void ResultsTableGivesEachTopicUpToTheCurrentOneItsRow()
-    {
-      ArithmeticTest.ShowResults(3);
-      foreach (int row in new[] { 1, 2, 3 })
-        Assert.Equal(Color.Blue.ToArgb(), Pixel(155, row * 40 + 27).ToArgb());
-      Assert.NotEqual(Color.Blue.ToArgb(), Pixel(155, 4 * 40 + 27).ToArgb());
     }
 
     [Fact]

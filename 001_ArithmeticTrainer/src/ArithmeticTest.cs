@@ -348,7 +348,6 @@ namespace ArithmeticTrainer
 					Graph.Font().Style = GraphABC.FontStyleType.fsBold;
 					Graph.TextOut(345, 19, " Таблица   результатов ");
 				}
-				row++;
 			}
 		}
 
