@@ -1416,7 +1416,7 @@ namespace MultiplicationTrainer
           schet = 45;
           otm.NullBasedArray[schet] = 0;
           schet2 = 11;
-          tema.NullBasedArray[schet2 - 1] = PABCSystem.PABCSystem.ClipShortString("Умножение трехначных и двузначных", 80);
+          tema.NullBasedArray[schet2 - 1] = PABCSystem.PABCSystem.ClipShortString("Умножение трехзначных и двузначных", 80);
           LastChar = PABCSystem.PABCSystem.Chr(249);
           DrawWindowBorder();
           ClearProblemList();
@@ -1472,8 +1472,8 @@ namespace MultiplicationTrainer
             GraphABC.GraphABC.TextOut(380, 25, "ТЕМА:");
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Black;
             GraphABC.GraphABC.Font().Size = 11;
-            GraphABC.GraphABC.TextOut(330, 50, PABCSystem.PABCSystem.Copy(tema.NullBasedArray[schet2 - 1], 1, 21));
-            GraphABC.GraphABC.TextOut(330, 70, PABCSystem.PABCSystem.Copy(tema.NullBasedArray[schet2 - 1], 22, 21));
+            GraphABC.GraphABC.TextOut(330, 50, PABCSystem.PABCSystem.Copy(tema.NullBasedArray[schet2 - 1], 1, 22));
+            GraphABC.GraphABC.TextOut(330, 70, PABCSystem.PABCSystem.Copy(tema.NullBasedArray[schet2 - 1], 23, 21));
             GraphABC.GraphABC.SetPenColor(System.Drawing.Color.Blue);
             GraphABC.GraphABC.SetPenWidth(3);
             GraphABC.GraphABC.DrawRectangle(320, 48, 530, 95);
