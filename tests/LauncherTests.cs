@@ -1,14 +1,14 @@
 using System.IO;
 using System.Linq;
 using System.Threading;
-using MathTraining;
+using Launcher = MathTraining.MathTrainer;
 using Xunit;
 
 namespace Tests
 {
   public class LauncherTests : Window
   {
-    public LauncherTests() => MathTrainer.InitializeData();
+    public LauncherTests() => Launcher.InitializeData();
 
     [Fact]
     public void TitleScreenSumsTheFirst161MarksAndNamesTheSteps()
@@ -20,48 +20,48 @@ namespace Tests
       lines[2] = new string('c', 101);
       lines[161] = new string('d', 50);
       File.WriteAllLines("mat1.key", lines);
-      Assert.Equal(17.5, MathTrainer.rez_load());
-      Assert.Equal("7.5", MathTrainer.otm_rezS.NullBasedArray[1]);
-      Assert.Equal("0", MathTrainer.otm_rezS.NullBasedArray[2]);
+      Assert.Equal(17.5, Launcher.rez_load());
+      Assert.Equal("7.5", Launcher.otm_rezS.NullBasedArray[1]);
+      Assert.Equal("0", Launcher.otm_rezS.NullBasedArray[2]);
       Assert.Equal(new[] { "шаг", "шага", "шагов", "шагов", "шаг", "шага" },
-        new[] { 1, 2, 5, 11, 21, 22 }.Select(n => MathTrainer.okonchanie(n, "шаг", "шага", "шагов")));
+        new[] { 1, 2, 5, 11, 21, 22 }.Select(n => Launcher.okonchanie(n, "шаг", "шага", "шагов")));
     }
 
     [Fact]
     public void MainMenuWrapsAroundWithUpAndDown()
     {
-      MathTrainer.SelectedMenuItem = 1;
-      MathTrainer.menugl(14);
-      MathTrainer.KeyDown(38);
-      Assert.Equal(14, MathTrainer.menugl(14));
-      MathTrainer.KeyDown(40);
-      Assert.Equal(1, MathTrainer.SelectedMenuItem);
-      MathTrainer.KeyDown(39);
-      Assert.Equal(1, MathTrainer.SelectedMenuItem);
+      Launcher.SelectedMenuItem = 1;
+      Launcher.menugl(14);
+      Launcher.KeyDown(38);
+      Assert.Equal(14, Launcher.menugl(14));
+      Launcher.KeyDown(40);
+      Assert.Equal(1, Launcher.SelectedMenuItem);
+      Launcher.KeyDown(39);
+      Assert.Equal(1, Launcher.SelectedMenuItem);
     }
 
     [Fact]
     public void LeftClickIsEnterOnlyRightAfterAHover()
     {
-      MathTrainer.PressedChar = ' ';
-      MathTrainer.LastMouseAction = 0;
-      MathTrainer.MouseDown(300, 40, 1);
-      Assert.Equal(' ', MathTrainer.PressedChar);
-      MathTrainer.LastMouseAction = 5;
-      MathTrainer.MouseDown(300, 40, 2);
-      Assert.Equal(' ', MathTrainer.PressedChar);
-      MathTrainer.MouseDown(300, 40, 1);
-      Assert.Equal(' ', MathTrainer.PressedChar);
-      MathTrainer.LastMouseAction = 5;
-      MathTrainer.MouseDown(300, 40, 1);
-      Assert.Equal('\r', MathTrainer.PressedChar);
+      Launcher.PressedChar = ' ';
+      Launcher.LastMouseAction = 0;
+      Launcher.MouseDown(300, 40, 1);
+      Assert.Equal(' ', Launcher.PressedChar);
+      Launcher.LastMouseAction = 5;
+      Launcher.MouseDown(300, 40, 2);
+      Assert.Equal(' ', Launcher.PressedChar);
+      Launcher.MouseDown(300, 40, 1);
+      Assert.Equal(' ', Launcher.PressedChar);
+      Launcher.LastMouseAction = 5;
+      Launcher.MouseDown(300, 40, 1);
+      Assert.Equal('\r', Launcher.PressedChar);
     }
 
     [Fact]
     public void RegistrationScreenSavesATypedWrongKeyAndAsksAgain()
     {
       File.WriteAllText("mat.key", "");
-      var licence = new Thread(MathTrainer.zebra) { IsBackground = true };
+      var licence = new Thread(Launcher.zebra) { IsBackground = true };
       licence.Start();
       WaitFor(AsksForInput);
       TypeLine("12345");

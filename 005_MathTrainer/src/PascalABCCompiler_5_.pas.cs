@@ -40,25 +40,25 @@ namespace MathTrainer
     /// </summary>
     public static void ResetState()
     {
-      SegmentA = "";
-      SegmentB = "";
-      SegmentC = "";
-      SegmentD = "";
-      SegmentE = "";
-      SegmentF = "";
+      sa = "";
+      sb = "";
+      sc = "";
+      sd = "";
+      se = "";
+      sf = "";
       OutText = "";
-      MarkText = "";
-      ZoneText = "";
-      ZoneTextAlt = "";
+      otmetka = "";
+      z_zn = "";
+      zn = "";
       prim = "";
-      ColumnText = "";
-      PromptText1 = "";
-      PromptText2 = "";
-      PromptText3 = "";
-      PromptText4 = "";
-      PromptText5 = "";
-      PromptText6 = "";
-      PromptText7 = "";
+      cc = "";
+      pr1 = "";
+      pr2 = "";
+      pr3 = "";
+      pr4 = "";
+      pr5 = "";
+      pr6 = "";
+      pr7 = "";
       PABCSystem.PABCSystem.TextFileInit(ref InputFile);
       PABCSystem.PABCSystem.TextFileInit(ref OutputFile);
       // The test uses "is null" rather than "==" because these table types overload "==" to
@@ -121,23 +121,20 @@ namespace MathTrainer
     /// other .NET languages.
     /// </summary>
     [System.Runtime.CompilerServices.IndexerName("index")]
-    internal System.String this[int param]
+    internal ref System.String this[int param]
     {
       get
       {
-        // Indices run from 1 to UpperIndex, so index 1 reads slot 0 and index UpperIndex reads the
-        // last slot. An index of 0 or above UpperIndex throws IndexOutOfRangeException.
-        return NullBasedArray[param-1];
-      }
-      set
-      {
-        NullBasedArray[param-1] = value;
+        // Indices run from 0 to UpperIndex-1, each the slot with the same number, as Run indexes
+        // the table (schet-1). The slot is returned by reference, so it can be passed as ref. An
+        // index below 0 or from UpperIndex up throws IndexOutOfRangeException.
+        return ref NullBasedArray[param];
       }
     }
     #endregion  
     
     /// <summary>
-    /// Enumeration walks the whole backing array from slot 0. Index 1 therefore comes first, and
+    /// Enumeration walks the whole backing array from slot 0. Index 0 therefore comes first, and
     /// all UpperIndex slots are yielded, including ones never set.
     /// </summary>
     public System.Collections.IEnumerator GetEnumerator()
@@ -218,7 +215,7 @@ namespace MathTrainer
     {
       get
       {
-        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        // 1-based: index 1 is slot 0.
         return NullBasedArray[param-1];
       }
       set
@@ -304,16 +301,12 @@ namespace MathTrainer
     #region Index Operator
     
     [System.Runtime.CompilerServices.IndexerName("index")]
-    internal System.String this[int param]
+    internal ref System.String this[int param]
     {
       get
       {
-        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
-        return NullBasedArray[param-1];
-      }
-      set
-      {
-        NullBasedArray[param-1] = value;
+        // Uses the same 0-based mapping as StringBuffer, by reference: index 0 is slot 0.
+        return ref NullBasedArray[param];
       }
     }
     #endregion  
@@ -386,16 +379,12 @@ namespace MathTrainer
     #region Index Operator
     
     [System.Runtime.CompilerServices.IndexerName("index")]
-    internal System.String this[int param]
+    internal ref System.String this[int param]
     {
       get
       {
-        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
-        return NullBasedArray[param-1];
-      }
-      set
-      {
-        NullBasedArray[param-1] = value;
+        // Uses the same 0-based mapping as StringBuffer, by reference: index 0 is slot 0.
+        return ref NullBasedArray[param];
       }
     }
     #endregion  
@@ -547,7 +536,7 @@ namespace MathTrainer
     {
       get
       {
-        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        // 1-based: index 1 is slot 0.
         return NullBasedArray[param-1];
       }
       set
@@ -629,7 +618,7 @@ namespace MathTrainer
     {
       get
       {
-        // Uses the same 1-based mapping as StringBuffer: index 1 is slot 0.
+        // 1-based: index 1 is slot 0.
         return NullBasedArray[param-1];
       }
       set

@@ -1248,7 +1248,7 @@ namespace MathTrainer
 							if (PABCSystem.Random(2) == 1)
 						{
 							a = 3;b = 2;c = 300;
-							while (!(a * b - c < 0))
+							while (!(a * b - c > 0))
 							{
 								a = PABCSystem.Random(9) + 1;
 								b = PABCSystem.Random(9) + 1;
@@ -1275,7 +1275,7 @@ namespace MathTrainer
 							b = 2;
 							c = 300;
 
-							while (!(a * b - c < 0))
+							while (!(a * b - c > 0))
 							{
 								a = PABCSystem.Random(9) + 1;
 								b = PABCSystem.Random(9) + 1;
