@@ -290,17 +290,17 @@ namespace MathExercises
 			return false;
 		}
 	}
-	public sealed partial class SpareStrings : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	public sealed partial class MenuLabels : IEnumerable, System.Collections.Generic.IEnumerable<string>
 	{
-		public SpareStrings()
+		public MenuLabels()
 		{
 			NullBasedArray = new System.String [UpperIndex];
 			for (int __ind = 0; __ind < UpperIndex; __ind++)
 				NullBasedArray[__ind] = "";
 		}
-		public SpareStrings Clone()
+		public MenuLabels Clone()
 		{
-			SpareStrings __res = new SpareStrings();
+			MenuLabels __res = new MenuLabels();
 			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
 			return __res;
 		}
@@ -318,14 +318,14 @@ namespace MathExercises
 		{
 			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
 		}
-		public static bool operator == (SpareStrings left, SpareStrings right)
+		public static bool operator == (MenuLabels left, MenuLabels right)
 		{
 			for(int i = 0; i < UpperIndex; i++)
 				if (left.NullBasedArray[i] != right.NullBasedArray[i])
 					return false;
 			return true;
 		}
-		public static bool operator != (SpareStrings left, SpareStrings right)
+		public static bool operator != (MenuLabels left, MenuLabels right)
 		{
 			for(int i = 0; i < UpperIndex; i++)
 				if (left.NullBasedArray[i] != right.NullBasedArray[i])
@@ -333,17 +333,17 @@ namespace MathExercises
 			return false;
 		}
 	}
-	public sealed partial class SpareBuffer : IEnumerable, System.Collections.Generic.IEnumerable<string>
+	public sealed partial class ChoiceLabels : IEnumerable, System.Collections.Generic.IEnumerable<string>
 	{
-		public SpareBuffer()
+		public ChoiceLabels()
 		{
 			NullBasedArray = new System.String [UpperIndex];
 			for (int __ind = 0; __ind < UpperIndex; __ind++)
 				NullBasedArray[__ind] = "";
 		}
-		public SpareBuffer Clone()
+		public ChoiceLabels Clone()
 		{
-			SpareBuffer __res = new SpareBuffer();
+			ChoiceLabels __res = new ChoiceLabels();
 			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
 			return __res;
 		}
@@ -361,14 +361,14 @@ namespace MathExercises
 		{
 			return ((System.Collections.Generic.IEnumerable<System.String>)NullBasedArray).GetEnumerator();
 		}
-		public static bool operator == (SpareBuffer left, SpareBuffer right)
+		public static bool operator == (ChoiceLabels left, ChoiceLabels right)
 		{
 			for(int i = 0; i < UpperIndex; i++)
 				if (left.NullBasedArray[i] != right.NullBasedArray[i])
 					return false;
 			return true;
 		}
-		public static bool operator != (SpareBuffer left, SpareBuffer right)
+		public static bool operator != (ChoiceLabels left, ChoiceLabels right)
 		{
 			for(int i = 0; i < UpperIndex; i++)
 				if (left.NullBasedArray[i] != right.NullBasedArray[i])
