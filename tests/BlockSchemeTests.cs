@@ -1,0 +1,105 @@
+using System.IO;
+using System.Linq;
+using System.Threading;
+using BlockSchemeViewer;
+using Xunit;
+using Step = BlockSchemeViewer.BlockSchemeViewer2.SchemeStep;
+
+namespace Tests
+{
+  public class BlockSchemeTests : Window
+  {
+    public BlockSchemeTests() => BlockSchemeViewer2.InitializeState();
+
+    static bool Test(Step s, int x) => s.Sign == '>' ? x > s.Number : x < s.Number;
+
+    static int Run(Step[] steps, int x, string signs)
+    {
+      foreach (var s in steps) x = Run(s, x, signs);
+      return x;
+    }
+
+    /// <summary>What a pupil computes by following the scheme, checking each step stays a whole number from 0.</summary>
+    static int Run(Step s, int x, string signs)
+    {
+      int passes = 0;
+      switch (s.Kind)
+      {
+        case 'v': case 'l': return s.Number;
+        case 'i': return Run(Test(s, x) ? s.Yes : s.No, x, signs);
+        case 'w': while (Test(s, x) && ++passes <= 4) x = Run(s.Yes, x, signs); break;
+        case 'd': do x = Run(s.Yes, x, signs); while (Test(s, x) && ++passes <= 4); break;
+        case 'r': for (; passes < s.Number; passes++) x = Run(s.Yes, x, signs); break;
+        case 'o': case 'n':
+          int right = s.Kind == 'n' ? Run(s.No[0], 0, signs) : s.Number;
+          if (s.Kind == 'n') x = Run(s.Yes[0], 0, signs);
+          Assert.Contains(s.Sign, signs);
+          if (s.Sign == ':') Assert.Equal(0, x % right);
+          x = s.Sign == '+' ? x + right : s.Sign == '-' ? x - right : s.Sign == '∙' ? x * right : x / right;
+          Assert.True(x >= 0);
+          break;
+      }
+      Assert.True(passes <= 4 || s.Kind == 'r');
+      return x;
+    }
+
+    [Fact]
+    public void EveryTopicsQuestionHasTheAnswerItsSchemeGives()
+    {
+      int[] first = { 1, 1, 7, 7, 16, 16, 19, 19, 23, 23, 27 }, last = { 6, 6, 15, 15, 18, 18, 22, 22, 26, 26, 34 };
+      for (int topic = 1; topic <= 11; topic++)
+        for (int n = 0; n < 200; n++)
+        {
+          BlockSchemeViewer2.MakeQuestion(topic);
+          int scheme = BlockSchemeViewer2.ii;
+          Assert.InRange(scheme, first[topic - 1], last[topic - 1]);
+          string signs = topic % 2 == 1 && topic < 11 ? "+-" : "+-∙:";
+          Assert.Equal(Run(BlockSchemeViewer2.Schemes[scheme - 1], 0, signs), BlockSchemeViewer2.ZValue);
+        }
+    }
+
+    [Fact]
+    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter()
+    {
+      Assert.Equal(1, BlockSchemeViewer2.otvet("25", "2 5", ""));
+      int result = -1;
+      var checking = Start(() => result = BlockSchemeViewer2.otvet("25", "025", ""));
+      Thread.Sleep(300);
+      Assert.True(checking.IsAlive);
+      BlockSchemeViewer2.Keypress('\r');
+      Assert.True(checking.Join(5000));
+      Assert.Equal(0, result);
+    }
+
+    [Fact]
+    public void TopicMenuWrapsOverTwelveItems()
+    {
+      BlockSchemeViewer2.MenuIndex = 1;
+      BlockSchemeViewer2.menuzadpr(12);
+      BlockSchemeViewer2.KeyDown(38);
+      Assert.Equal(12, BlockSchemeViewer2.menuzadpr(12));
+      BlockSchemeViewer2.KeyDown(40);
+      Assert.Equal(1, BlockSchemeViewer2.MenuIndex);
+    }
+
+    [Fact]
+    public void ResultsTableCountsTheCurrentMarkOnEachRow()
+    {
+      BlockSchemeViewer2.schet = 142;
+      BlockSchemeViewer2.otm.NullBasedArray[142] = 2.5;
+      BlockSchemeViewer2.ShowResultsTable(3);
+      Assert.Equal(7.5, BlockSchemeViewer2.sum);
+    }
+
+    [Fact]
+    public void SavedMarkOfTopicOneIsReadBackForRowOne()
+    {
+      var lines = Enumerable.Repeat("", 300).ToArray();
+      lines[139] = new string('x', 40);
+      File.WriteAllLines("mat1.key", lines);
+      BlockSchemeViewer2.rez_load();
+      Assert.Equal("4", BlockSchemeViewer2.otm_rezS.NullBasedArray[139]);
+      BlockSchemeViewer2.znach();
+    }
+  }
+}
