@@ -14,7 +14,12 @@ namespace Tests
     static object Call(string name, params object[] args) =>
       typeof(ArithmeticTest).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
 
-    static void Press(char key) => Press(ArithmeticTest.Keypress, () => ArithmeticTest.LastKeyChar, key);
+    /// <summary>Hands a key to the program's handler and waits until its loop has taken it.</summary>
+    static void Press(char key)
+    {
+      ArithmeticTest.Keypress(key);
+      WaitFor(() => ArithmeticTest.LastKeyChar != key);
+    }
 
     [Fact]
     public void EachTopicAsksSumsWhoseAnswerFitsTheText()
@@ -56,17 +61,8 @@ namespace Tests
     }
 
     [Fact]
-    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter()
-    {
-      Assert.Equal(1, ArithmeticTest.otvet("12", "1 2", "5+7=?"));
-      int result = -1;
-      var checking = Start(() => result = ArithmeticTest.otvet("12", "13", "5+7=?"));
-      Thread.Sleep(300);
-      Assert.True(checking.IsAlive);
-      ArithmeticTest.Keypress('\r');
-      Assert.True(checking.Join(5000));
-      Assert.Equal(0, result);
-    }
+    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter() =>
+      AssertAnswerCheck(ArithmeticTest.otvet, ArithmeticTest.Keypress, "12", "1 2", "13");
 
     [Fact]
     public void SavedMarkIsALineOfTenCharactersAPointReadBackAsText()
@@ -86,11 +82,7 @@ namespace Tests
     public void MainMenuWrapsAndTheStripBelowExitSelectsNothing()
     {
       ArithmeticTest.MenuSelection = 1;
-      ArithmeticTest.menusl(12);
-      ArithmeticTest.KeyDown(38);
-      Assert.Equal(12, ArithmeticTest.MenuSelection);
-      ArithmeticTest.KeyDown(40);
-      Assert.Equal(1, ArithmeticTest.MenuSelection);
+      AssertMenuWraps(ArithmeticTest.menusl, 12, ArithmeticTest.KeyDown);
 
       ArithmeticTest.LastKeyChar = ' ';
       ArithmeticTest.MouseMove(300, 13 * 40 + 15, 0);

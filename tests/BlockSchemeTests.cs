@@ -59,27 +59,14 @@ namespace Tests
     }
 
     [Fact]
-    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter()
-    {
-      Assert.Equal(1, BlockSchemeViewer2.otvet("25", "2 5", ""));
-      int result = -1;
-      var checking = Start(() => result = BlockSchemeViewer2.otvet("25", "025", ""));
-      Thread.Sleep(300);
-      Assert.True(checking.IsAlive);
-      BlockSchemeViewer2.Keypress('\r');
-      Assert.True(checking.Join(5000));
-      Assert.Equal(0, result);
-    }
+    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter() =>
+      AssertAnswerCheck(BlockSchemeViewer2.otvet, BlockSchemeViewer2.Keypress, "25", "2 5", "025");
 
     [Fact]
     public void TopicMenuWrapsOverTwelveItems()
     {
       BlockSchemeViewer2.MenuIndex = 1;
-      BlockSchemeViewer2.menuzadpr(12);
-      BlockSchemeViewer2.KeyDown(38);
-      Assert.Equal(12, BlockSchemeViewer2.menuzadpr(12));
-      BlockSchemeViewer2.KeyDown(40);
-      Assert.Equal(1, BlockSchemeViewer2.MenuIndex);
+      AssertMenuWraps(BlockSchemeViewer2.menuzadpr, 12, BlockSchemeViewer2.KeyDown);
     }
 
     [Fact]
@@ -94,10 +81,7 @@ namespace Tests
     [Fact]
     public void SavedMarkOfTopicOneIsReadBackForRowOne()
     {
-      var lines = Enumerable.Repeat("", 300).ToArray();
-      lines[139] = new string('x', 40);
-      File.WriteAllLines("mat1.key", lines);
-      BlockSchemeViewer2.rez_load();
+      LoadMark(BlockSchemeViewer2.rez_load, 139, 40);
       Assert.Equal("4", BlockSchemeViewer2.otm_rezS.NullBasedArray[139]);
       BlockSchemeViewer2.znach();
     }

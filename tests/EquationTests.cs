@@ -45,27 +45,14 @@ namespace Tests
     }
 
     [Fact]
-    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter()
-    {
-      Assert.Equal(1, EquationTrainer.otvet("17", "1 7", "x + 5 = 22"));
-      int result = -1;
-      var checking = Start(() => result = EquationTrainer.otvet("17", "71", "x + 5 = 22"));
-      Thread.Sleep(300);
-      Assert.True(checking.IsAlive);
-      EquationTrainer.Keypress('\r');
-      Assert.True(checking.Join(5000));
-      Assert.Equal(0, result);
-    }
+    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter() =>
+      AssertAnswerCheck(EquationTrainer.otvet, EquationTrainer.Keypress, "17", "1 7", "71");
 
     [Fact]
     public void TopicMenuWrapsOverThirteenItems()
     {
       EquationTrainer.MenuSelection = 1;
-      EquationTrainer.menusl(13);
-      EquationTrainer.KeyDown(38);
-      Assert.Equal(13, EquationTrainer.menusl(13));
-      EquationTrainer.KeyDown(40);
-      Assert.Equal(1, EquationTrainer.MenuSelection);
+      AssertMenuWraps(EquationTrainer.menusl, 13, EquationTrainer.KeyDown);
     }
 
     [Fact]
@@ -80,10 +67,7 @@ namespace Tests
     [Fact]
     public void SavedMarkOfTopicOneIsReadBackForRowOne()
     {
-      var lines = Enumerable.Repeat("", 300).ToArray();
-      lines[70] = new string('x', 85);
-      File.WriteAllLines("mat1.key", lines);
-      EquationTrainer.rez_load();
+      LoadMark(EquationTrainer.rez_load, 70, 85);
       Assert.Equal("8.5", EquationTrainer.otm_rezS.NullBasedArray[70]);
       EquationTrainer.znach();
     }

@@ -11,30 +11,15 @@ namespace Tests
     public InequalityTests() => Trainer.ResetState();
 
     [Fact]
-    public void SignAnswerIsCheckedAndAWrongSignWaitsForEnter()
-    {
-      Assert.Equal(1, Trainer.otvet(">", ">", "7  >  3"));
-      int result = -1;
-      var checking = Start(() => result = Trainer.otvet(">", "<", "7  <  3"));
-      Thread.Sleep(300);
-      Assert.True(checking.IsAlive);
-      Trainer.Keypress('\r');
-      Assert.True(checking.Join(5000));
-      Assert.Equal(0, result);
-    }
+    public void SignAnswerIsCheckedAndAWrongSignWaitsForEnter() =>
+      AssertAnswerCheck(Trainer.otvet, Trainer.Keypress, ">", " > ", "<");
 
     [Fact]
     public void TopicMenuWrapsOverThirteenItems()
     {
       Trainer.men = 1;
-      Trainer.menusl(13);
-      Trainer.KeyDown(38);
-      Assert.Equal(13, Trainer.menusl(13));
-      Trainer.KeyDown(40);
-      Assert.Equal(1, Trainer.men);
-      Trainer.menu_per(4);
-      Trainer.KeyDown(38);
-      Assert.Equal(4, Trainer.men);
+      AssertMenuWraps(Trainer.menusl, 13, Trainer.KeyDown);
+      AssertMenuWraps(Trainer.menu_per, 4, Trainer.KeyDown);
     }
 
     [Fact]
@@ -56,10 +41,7 @@ namespace Tests
     [Fact]
     public void MarkSavedForTopicOneIsTheLineZnachShowsInRowOne()
     {
-      var lines = Enumerable.Repeat("", 300).ToArray();
-      lines[82] = new string('x', 65);
-      File.WriteAllLines("mat1.key", lines);
-      Trainer.rez_load();
+      LoadMark(Trainer.rez_load, 82, 65);
       Assert.Equal("6.5", Trainer.otm_rezS.NullBasedArray[82]);
       Assert.Equal(65, Trainer.schet_rez.NullBasedArray[82].Length);
 

@@ -1,6 +1,3 @@
-using System.IO;
-using System.Linq;
-using System.Threading;
 using Subtraction.Quiz;
 using Xunit;
 
@@ -11,28 +8,15 @@ namespace Tests
     public SubtractionTests() => Trainer.InitializeState();
 
     [Fact]
-    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter()
-    {
-      Assert.Equal(1, Trainer.otvet("12", "1 2", "15-3=?"));
-      int result = -1;
-      var checking = Start(() => result = Trainer.otvet("12", "21", "15-3=?"));
-      Thread.Sleep(300);
-      Assert.True(checking.IsAlive);
-      Trainer.Keypress('\r');
-      Assert.True(checking.Join(5000));
-      Assert.Equal(0, result);
-    }
+    public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter() =>
+      AssertAnswerCheck(Trainer.otvet, Trainer.Keypress, "12", "1 2", "21");
 
     [Fact]
     public void MenusWrapAroundTheirItems()
     {
       Trainer.MenuSelection = 1;
-      Trainer.menusl(13);
-      Trainer.KeyDown(38);
-      Assert.Equal(13, Trainer.menusl(13));
-      Trainer.menu_per(4);
-      Trainer.KeyDown(40);
-      Assert.Equal(1, Trainer.MenuSelection);
+      AssertMenuWraps(Trainer.menusl, 13, Trainer.KeyDown);
+      AssertMenuWraps(Trainer.menu_per, 4, Trainer.KeyDown);
     }
 
     [Fact]
@@ -47,10 +31,7 @@ namespace Tests
     [Fact]
     public void SavedMarkOfTopicOneIsReadBackForRowOne()
     {
-      var lines = Enumerable.Repeat("", 300).ToArray();
-      lines[22] = new string('x', 90);
-      File.WriteAllLines("mat1.key", lines);
-      Trainer.rez_load();
+      LoadMark(Trainer.rez_load, 22, 90);
       Assert.Equal("9", Trainer.otm_rezS.NullBasedArray[22]);
       Trainer.znach();
     }

@@ -14,15 +14,14 @@ namespace Tests
   /// <summary>Opens the one graphics window of the test process and runs each test in a fresh folder holding the shipped images.</summary>
   public abstract class Window
   {
-    protected readonly string Folder = Path.Combine(Path.GetTempPath(), "mat-tests-" + Guid.NewGuid().ToString("N"));
-
     protected Window()
     {
       GraphABC_implementation______.GraphABC_implementation______.init();
-      Directory.CreateDirectory(Folder);
+      string folder = Path.Combine(Path.GetTempPath(), "mat-tests-" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(folder);
       foreach (var image in new[] { "3", "kubik" })
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, image), Path.Combine(Folder, image));
-      Environment.CurrentDirectory = Folder;
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, image), Path.Combine(folder, image));
+      Environment.CurrentDirectory = folder;
     }
 
     protected static Form Form => Application.OpenForms[0];
@@ -56,18 +55,36 @@ namespace Tests
       return thread;
     }
 
-    /// <summary>Hands a key to a program's key handler and waits until its loop has taken it.</summary>
-    protected static void Press(Action<char> keypress, Func<char> lastKey, char key)
+    /// <summary>A program's otvet: a right answer counts 1 whatever its spaces; a wrong one 0, and only after Enter.</summary>
+    protected static void AssertAnswerCheck(Func<string, string, string, int> otvet, Action<char> keypress, string right, string spaced, string wrong)
     {
-      keypress(key);
-      WaitFor(() => lastKey() != key);
+      Assert.Equal(1, otvet(right, spaced, ""));
+      int result = -1;
+      var checking = Start(() => result = otvet(right, wrong, ""));
+      Thread.Sleep(300);
+      Assert.True(checking.IsAlive);
+      keypress('\r');
+      Assert.True(checking.Join(5000));
+      Assert.Equal(0, result);
     }
 
-    /// <summary>The colour the window shows at (x, y).</summary>
-    protected static Color Pixel(int x, int y)
+    /// <summary>With item 1 selected, Up selects the menu's last item and Down item 1 again.</summary>
+    protected static void AssertMenuWraps(Func<int, int> menu, int items, Action<int> keyDown)
     {
-      var buffer = ((GraphABC.GraphForm)Form).Buffer;
-      lock (buffer) return buffer.GetPixel(x, y);
+      menu(items);
+      keyDown(38);
+      Assert.Equal(items, menu(items));
+      keyDown(40);
+      Assert.Equal(1, menu(items));
+    }
+
+    /// <summary>Writes mat1.key with a mark of length/10 in line slot+1 and reads it with the program's rez_load.</summary>
+    protected static void LoadMark(Func<double> rezLoad, int slot, int length)
+    {
+      var lines = Enumerable.Repeat("", 300).ToArray();
+      lines[slot] = new string('x', length);
+      File.WriteAllLines("mat1.key", lines);
+      rezLoad();
     }
 
     static void Xdotool(string args) => Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
