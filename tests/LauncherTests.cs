@@ -31,11 +31,7 @@ namespace Tests
     public void MainMenuWrapsAroundWithUpAndDown()
     {
       Launcher.SelectedMenuItem = 1;
-      Launcher.menugl(14);
-      Launcher.KeyDown(38);
-      Assert.Equal(14, Launcher.menugl(14));
-      Launcher.KeyDown(40);
-      Assert.Equal(1, Launcher.SelectedMenuItem);
+      AssertMenuWraps(Launcher.menugl, 14, Launcher.KeyDown);
       Launcher.KeyDown(39);
       Assert.Equal(1, Launcher.SelectedMenuItem);
     }

@@ -471,7 +471,8 @@ namespace BlockSchemeViewer
             SetBrushColor(Color.White);
             Drawings[ii - 1]();
             Font().Color = Color.Black;
-            foreach (var s in Steps(Schemes[ii - 1]))
+            var scheme = Schemes[ii - 1];
+            foreach (var s in Steps(scheme))
             {
                 string text = s.Text;
                 Font().Size = 20;
@@ -479,7 +480,7 @@ namespace BlockSchemeViewer
                 {
                     // An inner node of a tree: its sign beside the circle, "?" in the root.
                     TextOut(s.X - 52, s.Y - 18, text);
-                    text = s == Schemes[ii - 1][0] ? "?" : "";
+                    text = s == scheme[0] ? "?" : "";
                 }
                 Font().Size = 14;
                 TextOut(s.X - TextWidth(text) / 2, s.Y - 12, text);

@@ -135,9 +135,8 @@ namespace GraphABC
     /// <summary>Width in pixels of s in the current font.</summary>
     public static int TextWidth(string s)
     {
-      int width = 0;
-      Paint(g => { using (var f = MakeFont()) width = (int)g.MeasureString(s, f).Width; });
-      return width;
+      var w = Window;
+      lock (w.Buffer) using (var f = MakeFont()) return (int)w.Canvas.MeasureString(s, f).Width;
     }
 
     /// <summary>Writes s with its top left at (x, y) in the current font, on the brush unless it is clear.</summary>
