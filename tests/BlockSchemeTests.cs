@@ -59,6 +59,23 @@ namespace Tests
     }
 
     [Fact]
+    public void EveryBranchOperationIsWrittenInABoxItsSchemeDraws()
+    {
+      var buffer = ((GraphABC.GraphForm)Form).Buffer;
+      for (int scheme = 7; scheme <= 15; scheme++)
+      {
+        GraphABC.GraphABC.SetCoordinateOrigin(0, 0);
+        GraphABC.GraphABC.ClearWindow(System.Drawing.Color.White);
+        typeof(BlockSchemeViewer2).GetMethod("shema" + scheme).Invoke(null, null);
+        var test = BlockSchemeViewer2.Schemes[scheme - 1][1];
+        // A box's left and right sides lie 37 to 40 pixels from its centre.
+        lock (buffer)
+          Assert.All(test.Yes.Concat(test.No), op => Assert.True(new[] { -1, 1 }.All(side =>
+            Enumerable.Range(30, 16).Any(d => buffer.GetPixel(op.X + side * d, op.Y).R < 128)), $"shema{scheme}: no box at x {op.X}"));
+      }
+    }
+
+    [Fact]
     public void AnswerCheckIgnoresSpacesAndAWrongAnswerWaitsForEnter() =>
       AssertAnswerCheck(BlockSchemeViewer2.otvet, BlockSchemeViewer2.Keypress, "25", "2 5", "025");
 

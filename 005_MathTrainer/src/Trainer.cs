@@ -785,6 +785,7 @@ namespace MathTrainer
 						{
 							// Numbers are redrawn until both differences are positive, so no
 							// negative results appear.
+							a = 1;b = 2;
 							while (!(a - b > 0 && c - d > 0))
 							{
 								a = PABCSystem.Random(9) + 1;
@@ -807,6 +808,7 @@ namespace MathTrainer
 						{
 							// Only the left difference has to be positive; the right side is a
 							// sum.
+							a = 1;b = 2;
 							while (!(a - b > 0))
 							{
 								a = PABCSystem.Random(9) + 1;

@@ -46,7 +46,7 @@ namespace MathExercises
 				MenuSelection = 1;
 				znach();
 				// Item i of menusl spans x 200..640, y 40i..40i+30; item 13 is "Выход".
-				ItemIndex = WaitForChoice(menusl, 13, 200, 640, 40, 40, 30);
+				ItemIndex = WaitForChoice(menusl, 13, 200, 640, 0, 40, 30);
 				if (ItemIndex == 13) break;
 				RunTopic(ItemIndex);
 				ShowResults(schet2);

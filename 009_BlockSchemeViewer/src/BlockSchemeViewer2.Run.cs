@@ -77,7 +77,7 @@ namespace BlockSchemeViewer
                 MenuIndex = 1;
                 znach();
                 // Item i of menuzadpr spans x 200..660, y 40i..40i+30; item 12 is "Выход".
-                int choice = WaitForChoice(menuzadpr, 12, 200, 660, 40, 40, 30);
+                int choice = WaitForChoice(menuzadpr, 12, 200, 660, 0, 40, 30);
                 if (choice == 12) break;
                 RunTopic(choice);
                 ShowResultsTable(schet2);
@@ -272,7 +272,7 @@ namespace BlockSchemeViewer
             schemes[5] = Seq(Step('v', 80, 280), Ops(280, 200, 330, 460, 590), Step('e', 710, 280));
             // Branching: boxes to the right (да) at 520/630/737 and to the left (нет) at 280/170/62.
             int[] right = { 520, 630, 737 }, left = { 280, 170, 62 };
-            int[][] branches = { new[] { 3, 3 }, new[] { 2, 3 }, new[] { 1, 3 }, new[] { 2, 2 }, new[] { 1, 1 }, new[] { 3, 2 }, new[] { 3, 1 }, new[] { 2, 2 }, new[] { 2, 1 } };
+            int[][] branches = { new[] { 3, 3 }, new[] { 2, 3 }, new[] { 1, 3 }, new[] { 1, 2 }, new[] { 1, 1 }, new[] { 3, 2 }, new[] { 3, 1 }, new[] { 2, 2 }, new[] { 2, 1 } };
             for (int n = 0; n < 9; n++)
                 schemes[6 + n] = Seq(Step('v', 400, 230),
                     Step('i', 400, 290, Ops(290, right.Take(branches[n][1]).ToArray()), Ops(290, left.Take(branches[n][0]).ToArray())), Step('e', 400, 360));

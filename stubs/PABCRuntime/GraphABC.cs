@@ -240,12 +240,15 @@ namespace GraphABC
 
     protected override void OnKeyDown(KeyEventArgs e)
     {
-      if (!Reading) GraphABC.OnKeyDown?.Invoke((int)e.KeyCode);
+      if (Reading) return;
+      GraphABC.OnKeyDown?.Invoke((int)e.KeyCode);
+      // Mono without an X input method sends no KeyPress for Escape, so char 27 is handed on here.
+      if (e.KeyCode == Keys.Escape) GraphABC.OnKeyPress?.Invoke((char)27);
     }
 
     protected override void OnKeyPress(KeyPressEventArgs e)
     {
-      if (!Reading) GraphABC.OnKeyPress?.Invoke(e.KeyChar);
+      if (!Reading && e.KeyChar != (char)27) GraphABC.OnKeyPress?.Invoke(e.KeyChar);
     }
 
     static int Button(MouseButtons b) => b == MouseButtons.Left ? 1 : b == MouseButtons.Right ? 2 : 0;
