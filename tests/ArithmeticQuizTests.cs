@@ -19,12 +19,11 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableSumsEachTopicsOwnMark()
+    public void ResultsTableShowsEachTopicsOwnMarkOnItsOwnRow()
     {
       ArithmeticQuiz.otm.NullBasedArray[1] = 5;
       ArithmeticQuiz.otm.NullBasedArray[2] = 7.5;
-      ArithmeticQuiz.ShowResultsTable(2);
-      Assert.Equal(12.5, ArithmeticQuiz.sum);
+      AssertResultsTable(ArithmeticQuiz.ShowResultsTable, 2, () => ArithmeticQuiz.sum, 12.5);
     }
 
     [Fact]

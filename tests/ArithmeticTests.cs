@@ -65,6 +65,16 @@ namespace Tests
       AssertAnswerCheck(ArithmeticTest.otvet, ArithmeticTest.Keypress, "12", "1 2", "13");
 
     [Fact]
+    public void ResultsTableShowsEachTopicsOwnMarkOnItsOwnRow()
+    {
+      ArithmeticTest.schet = 11 + 3;
+      ArithmeticTest.otm.NullBasedArray[12] = 1;
+      ArithmeticTest.otm.NullBasedArray[13] = 2;
+      ArithmeticTest.otm.NullBasedArray[14] = 6;
+      AssertResultsTable(ArithmeticTest.ShowResults, 3, () => ArithmeticTest.sum, 9);
+    }
+
+    [Fact]
     public void SavedMarkIsALineOfTenCharactersAPointReadBackAsText()
     {
       ArithmeticTest.schet = 11 + 3;

@@ -87,12 +87,13 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableCountsTheCurrentMarkOnEachRow()
+    public void ResultsTableShowsEachTopicsOwnMark()
     {
       BlockSchemeViewer2.schet = 142;
+      BlockSchemeViewer2.otm.NullBasedArray[140] = 1;
+      BlockSchemeViewer2.otm.NullBasedArray[141] = 2;
       BlockSchemeViewer2.otm.NullBasedArray[142] = 2.5;
-      BlockSchemeViewer2.ShowResultsTable(3);
-      Assert.Equal(7.5, BlockSchemeViewer2.sum);
+      AssertResultsTable(BlockSchemeViewer2.ShowResultsTable, 3, () => BlockSchemeViewer2.sum, 5.5);
     }
 
     [Fact]

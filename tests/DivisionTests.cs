@@ -20,12 +20,13 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableCountsTheCurrentMarkOnEachRowAndWaitsForEnterAfterThirteen()
+    public void ResultsTableShowsEachTopicsOwnMarkAndWaitsForEnterAfterThirteen()
     {
-      DivisionTest.schet = 50;
-      DivisionTest.otm.NullBasedArray[50] = 6;
-      DivisionTest.ShowResultTable(3);
-      Assert.Equal(18, DivisionTest.sum);
+      DivisionTest.schet = 49;
+      DivisionTest.otm.NullBasedArray[47] = 1;
+      DivisionTest.otm.NullBasedArray[48] = 2;
+      DivisionTest.otm.NullBasedArray[49] = 6;
+      AssertResultsTable(DivisionTest.ShowResultTable, 3, () => DivisionTest.sum, 9);
 
       DivisionTest.LastKeyChar = ' ';
       var table = Start(() => DivisionTest.ShowResultTable(13));

@@ -56,12 +56,12 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableCountsTheCurrentMarkOnEachRow()
+    public void ResultsTableShowsEachTopicsOwnMark()
     {
       EquationTrainer.schet = 72;
+      EquationTrainer.otm.NullBasedArray[71] = 1;
       EquationTrainer.otm.NullBasedArray[72] = 3.5;
-      EquationTrainer.ShowResults(2);
-      Assert.Equal(7, EquationTrainer.sum);
+      AssertResultsTable(EquationTrainer.ShowResults, 2, () => EquationTrainer.sum, 4.5);
     }
 
     [Fact]

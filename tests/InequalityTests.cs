@@ -23,12 +23,12 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableCountsTheCurrentMarkOnEachRowAndPagesAfterThirteen()
+    public void ResultsTableShowsEachTopicsOwnMarkAndPagesAfterThirteen()
     {
       Trainer.schet = 84;
+      Trainer.otm.NullBasedArray[83] = 1;
       Trainer.otm.NullBasedArray[84] = 6;
-      Trainer.rez(2);
-      Assert.Equal(12, Trainer.sum);
+      AssertResultsTable(Trainer.rez, 2, () => Trainer.sum, 7);
 
       Trainer.ch = ' ';
       var table = Start(() => Trainer.rez(13));

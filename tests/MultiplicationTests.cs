@@ -20,12 +20,12 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableCountsTheCurrentMarkOnEachRow()
+    public void ResultsTableShowsEachTopicsOwnMarkOnItsOwnRow()
     {
       MultiplicationTrainer2.schet = 36;
+      MultiplicationTrainer2.otm.NullBasedArray[35] = 1;
       MultiplicationTrainer2.otm.NullBasedArray[36] = 4;
-      MultiplicationTrainer2.ShowResults(2);
-      Assert.Equal(8, MultiplicationTrainer2.sum);
+      AssertResultsTable(MultiplicationTrainer2.ShowResults, 2, () => MultiplicationTrainer2.sum, 5);
     }
 
     [Fact]

@@ -20,12 +20,12 @@ namespace Tests
     }
 
     [Fact]
-    public void ResultsTableCountsTheCurrentMarkOnEachRow()
+    public void ResultsTableShowsEachTopicsOwnMarkOnItsOwnRow()
     {
       Trainer.schet = 24;
+      Trainer.otm.NullBasedArray[23] = 1;
       Trainer.otm.NullBasedArray[24] = 4;
-      Trainer.ShowResults(2);
-      Assert.Equal(8, Trainer.sum);
+      AssertResultsTable(Trainer.ShowResults, 2, () => Trainer.sum, 5);
     }
 
     [Fact]

@@ -78,6 +78,17 @@ namespace Tests
       Assert.Equal(1, menu(items));
     }
 
+    /// <summary>Draws a results table of rows from origin 0, 0: row n's number box at y 40n..40n+30, and sum the total of the rows' own marks.</summary>
+    protected static void AssertResultsTable(Action<int> table, int rows, Func<double> sum, double total)
+    {
+      GraphABC.GraphABC.SetCoordinateOrigin(0, 0);
+      table(rows);
+      Assert.Equal(total, sum());
+      var buffer = ((GraphABC.GraphForm)Form).Buffer;
+      lock (buffer)
+        Assert.All(Enumerable.Range(1, rows), row => Assert.Equal(Color.Blue.ToArgb(), buffer.GetPixel(185, 40 * row + 15).ToArgb()));
+    }
+
     /// <summary>Writes mat1.key with a mark of length/10 in line slot+1 and reads it with the program's rez_load.</summary>
     protected static void LoadMark(Func<double> rezLoad, int slot, int length)
     {

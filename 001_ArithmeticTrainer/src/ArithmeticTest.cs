@@ -38,7 +38,7 @@ namespace ArithmeticTrainer
 		public static string QuestionNumberText;
 		public static PABCSystem.Text MatFile;
 		public static PABCSystem.Text ResultFile;
-		public static char LastKeyChar;
+		public static volatile char LastKeyChar;
 		public static GraphABC.Picture Pict3;
 		public static byte flag;
 		public static double sum;
@@ -318,16 +318,17 @@ namespace ArithmeticTrainer
 				Graph.TextOut(160, 4 + row * 40, ResultText);
 				Graph.FillRoundRect(200, row * 40, 650, 30 + row * 40, 10, 10);
 				Graph.TextOut(210, 4 + row * 40, tema.NullBasedArray[topic - 1]);
-				// For topics up to 11 the remainder is never 0, so the mark shown is the current
-				// topic's slot schet. The Enter pause and page reset below run only when topic is
+				// For topics up to 11 the remainder is never 0, so the mark shown is the topic's
+				// own slot 11 + topic. The Enter pause and page reset below run only when topic is
 				// a multiple of 13.
-				int scoreIndex = topic % 13 != 0 ? schet : topic;
+				int scoreIndex = topic % 13 != 0 ? 11 + topic : topic;
 				Pabc.Str(Pabc.Round(otm.NullBasedArray[scoreIndex] * 10d) / 10d, ref ResultText);
 				Graph.FillRoundRect(660, row * 40, 720, 30 + row * 40, 10, 10);
 				Graph.TextOut(670, 4 + row * 40, ResultText);
 				if (topic % 13 != 0)
 				{
-					sum += otm.NullBasedArray[schet];
+					sum += otm.NullBasedArray[scoreIndex];
+					row++;
 				}
 				else
 				{

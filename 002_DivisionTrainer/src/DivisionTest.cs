@@ -39,7 +39,7 @@ namespace DivisionTrainer
         public static String QuestionNumberText;
         public static PABCSystem.Text KeyFile;
         public static PABCSystem.Text ResultFile;
-        public static char LastKeyChar;
+        public static volatile char LastKeyChar;
         public static GraphABC.Picture Pict3;
         public static byte flag;
         public static double sum;
@@ -377,11 +377,11 @@ namespace DivisionTrainer
 
                     GraphABC.GraphABC.FillRoundRect(200, k * 40, 653, 30 + k * 40, 10, 10);
                     GraphABC.GraphABC.TextOut(210, 4 + k * 40, tema.NullBasedArray[ii - 1]);
-                    SysConsts.Str(SysConsts.Round(otm.NullBasedArray[schet] * 10) / 10d, ref ResultText);
+                    SysConsts.Str(SysConsts.Round(otm.NullBasedArray[46 + ii] * 10) / 10d, ref ResultText);
 
                     GraphABC.GraphABC.FillRoundRect(660, k * 40, 720, 30 + k * 40, 10, 10);
                     GraphABC.GraphABC.TextOut(670, 4 + k * 40, ResultText);
-                    sum = sum + otm.NullBasedArray[schet];
+                    sum = sum + otm.NullBasedArray[46 + ii];
                 }
                 else
                 {

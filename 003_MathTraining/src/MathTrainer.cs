@@ -17,7 +17,7 @@ namespace MathTraining
         public static int key_old, SelectedMenuItem, max, MainMenuChoice, PersonalMenuChoice, MouseX, MouseY, LastMouseAction, WindowOffsetX, WindowOffsetY, CompletedSteps;
         public static string OutputText, ssum1, StepsWord;
         public static Text KeyFile, ResultFile;
-        public static char PressedChar;
+        public static volatile char PressedChar;
         public static Picture Pict3, Pict2;
         public static double sum;
         

@@ -340,6 +340,7 @@ public partial class ArithmeticQuiz
 				Graph.FillRoundRect(660, row * 40, 720, 30 + row * 40, 10, 10);
 				Graph.TextOut(670, 4 + row * 40, ResultText);
 				sum = sum + otm.NullBasedArray[i - 0];
+				row++;
 			}
 			else
 			{

@@ -61,7 +61,7 @@ public partial class ArithmeticQuiz
 	/// <summary>
 	/// Last typed character. 13 is Enter, while 248 and 249 mean nothing is pending.
 	/// </summary>
-	public static char LastKey;
+	public static volatile char LastKey;
 	public static GraphABC.Picture Pict3;
 	/// <summary>
 	/// Non-zero forces the question generator to retry.

@@ -10,7 +10,8 @@ namespace MathTrainer
 
 	public partial class Trainer
 	{
-		public static char ch, simv;
+		public static volatile char ch;
+		public static char simv;
 		public static int men, t1, mmd, mx, my, xsrwindow, ysrwindow, key_old, max, ball, schet, schet2, ii, j, i1, k, znak_rav, a, b, c, d, e, f, err, itt;
 		public static byte flag;
 		public static double sum1, sum;
@@ -283,13 +284,13 @@ namespace MathTrainer
 				GraphABC.TextOut(160, 4 + n * 40, OutText);
 				GraphABC.FillRoundRect(200, n * 40, 650, 30 + n * 40, 10, 10);
 				GraphABC.TextOut(210, 4 + n * 40, tema[i - 1]);
-				int scoreIndex = i % 13 != 0 ? schet : i;
+				int scoreIndex = i % 13 != 0 ? 82 + i : i;
 				PABCSystem.Str(PABCSystem.Round(otm[scoreIndex] * 10) / 10d, ref OutText);
 				GraphABC.FillRoundRect(660, n * 40, 720, 30 + n * 40, 10, 10);
 				GraphABC.TextOut(670, 4 + n * 40, OutText);
 				if (i % 13 != 0)
 				{
-					sum = sum + otm[schet];
+					sum = sum + otm[scoreIndex];
 					n++;
 				}
 				else

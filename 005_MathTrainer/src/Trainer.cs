@@ -1485,8 +1485,14 @@ namespace MathTrainer
 						flag = 0;
 						// Random(10000000) + 1000000 yields 1000000..10999999, a seven- or
 						// eight-digit number.
-						a = PABCSystem.Random(10000000) + 1000000;
-						PABCSystem.Str(a,ref sa);
+						// A number is redrawn while it has no digit 1..8 after the first and its
+						// first digit is 1 or 9, since no place could then be picked below.
+						do
+						{
+							a = PABCSystem.Random(10000000) + 1000000;
+							PABCSystem.Str(a,ref sa);
+						}
+						while (sa.Substring(1).Trim('0', '9') == "" && (sa[0] == '1' || sa[0] == '9'));
 						d = a;
 						PABCSystem.Str(d,ref sd);
 						c = 10;

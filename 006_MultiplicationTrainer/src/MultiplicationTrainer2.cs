@@ -36,7 +36,7 @@ namespace MultiplicationTrainer
     public static string QuestionNumberText;
     public static PABCSystem.Text ScoreFile;
     public static PABCSystem.Text ResultFile;
-    public static char LastChar;
+    public static volatile char LastChar;
     public static GraphABC.Picture Pict3;
     public static byte flag;
     public static double sum;
@@ -409,10 +409,11 @@ namespace MultiplicationTrainer
             GraphABC.GraphABC.TextOut(160, 4 + yyre * 40, ResultText);
             GraphABC.GraphABC.FillRoundRect(200, yyre * 40, 650, 30 + yyre * 40, 10, 10);
             GraphABC.GraphABC.TextOut(210, 4 + yyre * 40, tema.NullBasedArray[i - 1]);
-            PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[schet] * 10.0) / 10.0, ref ResultText);
+            PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[34 + i] * 10.0) / 10.0, ref ResultText);
             GraphABC.GraphABC.FillRoundRect(660, yyre * 40, 720, 30 + yyre * 40, 10, 10);
             GraphABC.GraphABC.TextOut(670, 4 + yyre * 40, ResultText);
-            sum += otm.NullBasedArray[schet];
+            sum += otm.NullBasedArray[34 + i];
+            yyre++;
           }
           else
           {

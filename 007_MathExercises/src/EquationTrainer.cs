@@ -16,7 +16,7 @@ namespace MathExercises
         public static string FirstText, SecondText, TextC, FourthText, Outline, Mark, Sign, SignAlt, prim, Buffer;
 
         public static PABCSystem.Text KeyFile, ReportFile;
-        public static char LastChar;
+        public static volatile char LastChar;
         public static GraphABC.Picture Pict3;
         public static byte flag;
         public static double sum,SecondTotal;
@@ -314,8 +314,8 @@ if (i%13!=0)
 	TextOut(160,4+n*40,Outline);FillRoundRect(200,n*40,650,30+n*40,10,10); 
                  	
 		             TextOut(210,4+n*40,tema.NullBasedArray[i-1]);
-		             Str(Round(otm.NullBasedArray[schet]*10)/10.0,ref Outline);
-		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,Outline);sum=sum+otm.NullBasedArray[schet];
+		             Str(Round(otm.NullBasedArray[70+i]*10)/10.0,ref Outline);
+		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,Outline);sum=sum+otm.NullBasedArray[70+i];
 		             n++;
 		             
 		             } else
@@ -326,8 +326,8 @@ if (i%13!=0)
 	TextOut(160,4+n*40,Outline);FillRoundRect(200,n*40,650,30+n*40,10,10); 
                  	
 		             TextOut(210,4+n*40,tema.NullBasedArray[i-1]);
-		             Str(Round(otm.NullBasedArray[i]*10)/10.0,ref Outline);
-		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,Outline);
+		             Str(Round(otm.NullBasedArray[70+i]*10)/10.0,ref Outline);
+		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,Outline);sum=sum+otm.NullBasedArray[70+i];
 		             LastChar=PABCSystem.PABCSystem.Chr(249);		 Font().Size=13;Font().Style=GraphABC.FontStyleType.fsBold;
 		             TextOut(220,555," Для продолжения нажмите клавишу ENTER ");
 	          	 while (Ord(LastChar)!=13) { }

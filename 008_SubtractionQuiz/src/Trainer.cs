@@ -47,7 +47,7 @@ namespace Subtraction.Quiz
 		public static string QuestionNumberText;
 		public static PABCSystem.Text AnswerFile = null;
 		public static PABCSystem.Text ResultFile = null;
-		public static char LastChar = new char();
+		public static volatile char LastChar = new char();
 		public static Picture Pict3;
 		public static byte flag;
 		public static double sum;
@@ -371,10 +371,11 @@ namespace Subtraction.Quiz
 					GraphABC.GraphABC.TextOut(160, 4 + aa * 40, ResultText);
 					GraphABC.GraphABC.FillRoundRect(200, aa * 40, 650, 30 + aa * 40, 10, 10);
 					GraphABC.GraphABC.TextOut(210, 4 + aa * 40, tema.NullBasedArray[i - 1]);
-					PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[schet] * 10d) / 10d, ref ResultText);
+					PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[22 + i] * 10d) / 10d, ref ResultText);
 					GraphABC.GraphABC.FillRoundRect(660, aa * 40, 720, 30 + aa * 40, 10, 10);
 					GraphABC.GraphABC.TextOut(670, 4 + aa * 40, ResultText);
-					sum += otm.NullBasedArray[schet];
+					sum += otm.NullBasedArray[22 + i];
+					aa++;
 				}
 				else
 				{

@@ -501,7 +501,7 @@ namespace BlockSchemeViewer
         /// Lists rezult rows of topic names and marks, 12 rows per page at y = 40q. Each row k with
         /// k % 13 == 0 is drawn, waits for Enter, and then starts a new page. For example, rezult
         /// 20 puts rows 1..12 on page one, row 13 at q = 13 (y 520), then rows 14..20 on the next
-        /// page. sum adds only the marks of rows that are not page breaks.
+        /// page. sum adds the mark of every row.
         /// </summary>
         public static void ShowResultsTable(int rezult)
         {
@@ -519,9 +519,7 @@ namespace BlockSchemeViewer
             int _3 = rezult;
             for (k = 1; k <= _3; k++)
             {
-                // The two branches read the mark from different places. Normal rows use otm[schet]
-                // for every k, while break rows use otm[k]. Edit each branch on its own and keep
-                // this difference in mind.
+                // Row k shows and sums topic k's own mark, kept in otm slot 139 + k.
                 if (k % 13 != 0)
                 {
                     GraphABC.GraphABC.Font().Size = 14;
@@ -533,10 +531,10 @@ namespace BlockSchemeViewer
                     GraphABC.GraphABC.FillRoundRect(200, q * 40, 650, 30 + q * 40, 10, 10);
                     GraphABC.GraphABC.TextOut(210, 4 + q * 40, tema.NullBasedArray[k - 1]);
                     // Round(x*10)/10 keeps one decimal, so 3.46 shows as 3.5.
-                    PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[schet] * 10d) / 10d, ref OutputText);
+                    PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[139 + k] * 10d) / 10d, ref OutputText);
                     GraphABC.GraphABC.FillRoundRect(660, q * 40, 720, 30 + q * 40, 10, 10);
                     GraphABC.GraphABC.TextOut(670, 4 + q * 40, OutputText);
-                    sum += otm.NullBasedArray[schet];
+                    sum += otm.NullBasedArray[139 + k];
                     q++;
                 }
                 else
@@ -549,9 +547,10 @@ namespace BlockSchemeViewer
                     GraphABC.GraphABC.TextOut(160, 4 + q * 40, OutputText);
                     GraphABC.GraphABC.FillRoundRect(200, q * 40, 650, 30 + q * 40, 10, 10);
                     GraphABC.GraphABC.TextOut(210, 4 + q * 40, tema.NullBasedArray[k - 1]);
-                    PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[k] * 10d) / 10d, ref OutputText);
+                    PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[139 + k] * 10d) / 10d, ref OutputText);
                     GraphABC.GraphABC.FillRoundRect(660, q * 40, 720, 30 + q * 40, 10, 10);
                     GraphABC.GraphABC.TextOut(670, 4 + q * 40, OutputText);
+                    sum += otm.NullBasedArray[139 + k];
                     // Chr(249) is stored first so the Enter wait below needs a fresh key press.
                     // After the wait, the new page uses a dark green brush and size 12 for the
                     // title, unlike the first page.

@@ -559,7 +559,7 @@ namespace BlockSchemeViewer
     public sealed class ResultTexts { public string[] NullBasedArray = Enumerable.Repeat("", 300).ToArray(); }
     public sealed class ResultMarks { public double[] NullBasedArray = new double[300]; }
     public sealed class TopicTexts { public string[] NullBasedArray = Enumerable.Repeat("", 100).ToArray(); }
-    public sealed class TopicMarks { public double[] NullBasedArray = new double[151]; }
+    public sealed class TopicMarks { public double[] NullBasedArray = new double[153]; }
     public sealed class MenuLabels { public string[] NullBasedArray = new string[12]; }
     public sealed class RepeatMenuLabels { public string[] NullBasedArray = new string[4]; }
 }

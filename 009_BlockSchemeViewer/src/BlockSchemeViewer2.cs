@@ -17,7 +17,7 @@ namespace BlockSchemeViewer
         
         public static PABCSystem.Text KeyFile,HintText;
         
-        public static char LastChar;
+        public static volatile char LastChar;
         public static GraphABC.Picture Pict3;
         public static byte flag;
         public static double sum;
