@@ -16,7 +16,7 @@ namespace Tests
   {
     protected Window()
     {
-      GraphABC_implementation______.GraphABC_implementation______.init();
+      GraphABC_implementation______.GraphABC_implementation______.__InitModule__();
       string folder = Path.Combine(Path.GetTempPath(), "mat-tests-" + Guid.NewGuid().ToString("N"));
       Directory.CreateDirectory(folder);
       foreach (var image in new[] { "3", "kubik" })

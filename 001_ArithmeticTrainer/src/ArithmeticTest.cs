@@ -806,10 +806,10 @@ namespace ArithmeticTrainer
 				Pabc.IsConsoleApplication = false;
 				Pabc.__CONFIG__.Add("locale", (object)"ru");
 				Pabc.__CONFIG__.Add("full_locale", (object)"ru-RU");
-				PABCSystem_implementation______.PABCSystem_implementation______.ec();
-				PABCExtensions_implementation______.PABCExtensions_implementation______.eg();
-				GraphABCHelper_implementation______.GraphABCHelper_implementation______.eh();
-				GraphABC_implementation______.GraphABC_implementation______.ei();
+				PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();
+				PABCExtensions_implementation______.PABCExtensions_implementation______.__InitModule__();
+				GraphABCHelper_implementation______.GraphABCHelper_implementation______.__InitModule__();
+				GraphABC_implementation______.GraphABC_implementation______.__InitModule__();
 			}
 		}
 

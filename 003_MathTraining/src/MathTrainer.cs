@@ -781,10 +781,10 @@ namespace MathTraining
                 PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
                 PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
                 // The runtime modules are set up in this order, with GraphABC last.
-                PABCSystem_implementation______.PABCSystem_implementation______.dx();
-                PABCExtensions_implementation______.PABCExtensions_implementation______.ea();
-                GraphABCHelper_implementation______.GraphABCHelper_implementation______.eb();
-                GraphABC_implementation______.GraphABC_implementation______.ec();
+                PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();
+                PABCExtensions_implementation______.PABCExtensions_implementation______.__InitModule__();
+                GraphABCHelper_implementation______.GraphABCHelper_implementation______.__InitModule__();
+                GraphABC_implementation______.GraphABC_implementation______.__InitModule__();
             }
         }
         

@@ -21,10 +21,10 @@ namespace MathExercises
 				// The locale is set before the runtime modules below are initialised.
 				PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
 				PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-				PABCSystem_implementation______.PABCSystem_implementation______.init();
-				PABCExtensions_implementation______.PABCExtensions_implementation______.init();
-				GraphABCHelper_implementation______.GraphABCHelper_implementation______.init();
-				GraphABC_implementation______.GraphABC_implementation______.init();
+				PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();
+				PABCExtensions_implementation______.PABCExtensions_implementation______.__InitModule__();
+				GraphABCHelper_implementation______.GraphABCHelper_implementation______.__InitModule__();
+				GraphABC_implementation______.GraphABC_implementation______.__InitModule__();
 			}
 		}
 		

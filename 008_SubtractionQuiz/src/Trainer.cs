@@ -942,10 +942,10 @@ namespace Subtraction.Quiz
 				PABCSystem.PABCSystem.IsConsoleApplication = false;
 				PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
 				PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-				PABCSystem_implementation______.PABCSystem_implementation______.ec();
-				PABCExtensions_implementation______.PABCExtensions_implementation______.eg();
-				GraphABCHelper_implementation______.GraphABCHelper_implementation______.eh();
-				GraphABC_implementation______.GraphABC_implementation______.ei();
+				PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();
+				PABCExtensions_implementation______.PABCExtensions_implementation______.__InitModule__();
+				GraphABCHelper_implementation______.GraphABCHelper_implementation______.__InitModule__();
+				GraphABC_implementation______.GraphABC_implementation______.__InitModule__();
 				
 			}
 		}

@@ -288,10 +288,7 @@ namespace GraphABCHelper_implementation______
 {
   public static class GraphABCHelper_implementation______
   {
-    public static void init() { }
-    public static void __InitModule__() => init();
-    public static void eb() => init();
-    public static void eh() => init();
+    public static void __InitModule__() { }
   }
 }
 
@@ -302,7 +299,7 @@ namespace GraphABC_implementation______
   {
     internal static GraphABC.GraphForm Window;
 
-    public static void init()
+    public static void __InitModule__()
     {
       if (Window != null) return;
       var shown = new ManualResetEventSlim();
@@ -316,10 +313,6 @@ namespace GraphABC_implementation______
       thread.Start();
       shown.Wait();
     }
-
-    public static void __InitModule__() => init();
-    public static void ec() => init();
-    public static void ei() => init();
 
     internal static string ReadLine() => Window.ReadLine();
   }

@@ -166,13 +166,10 @@ namespace PABCSystem
 
 namespace PABCSystem_implementation______
 {
-  /// <summary>Module init of PABCSystem; the parts call it under the names their runtime builds gave it.</summary>
+  /// <summary>Module init of PABCSystem.</summary>
   public static class PABCSystem_implementation______
   {
-    public static void init() { }
-    public static void __InitModule__() => init();
-    public static void dx() => init();
-    public static void ec() => init();
+    public static void __InitModule__() { }
   }
 }
 
@@ -180,9 +177,6 @@ namespace PABCExtensions_implementation______
 {
   public static class PABCExtensions_implementation______
   {
-    public static void init() { }
-    public static void __InitModule__() => init();
-    public static void ea() => init();
-    public static void eg() => init();
+    public static void __InitModule__() { }
   }
 }
