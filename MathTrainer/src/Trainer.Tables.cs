@@ -670,11 +670,3 @@ namespace MathTrainer
     {}
   }
 }
-
-#pragma warning restore 0219
-#pragma warning restore 0168
-#pragma warning restore 0162
-#pragma warning restore 0661
-#pragma warning restore 0660
-#pragma warning restore 0642
-#pragma warning restore 0675
