@@ -54,7 +54,7 @@ namespace Tests
           int scheme = BlockSchemeViewer2.ii;
           Assert.InRange(scheme, first[topic - 1], last[topic - 1]);
           string signs = topic % 2 == 1 && topic < 11 ? "+-" : "+-∙:";
-          Assert.Equal(Run(BlockSchemeViewer2.Schemes[scheme - 1], 0, signs), BlockSchemeViewer2.ZValue);
+          Assert.Equal(Run(BlockSchemeViewer2.Schemes[scheme - 1], 0, signs), BlockSchemeViewer2.CorrectAnswer);
         }
     }
 

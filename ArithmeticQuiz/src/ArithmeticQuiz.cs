@@ -20,8 +20,7 @@ public partial class ArithmeticQuiz
 			LastKey = Pabc.Chr(13);
 		// MouseMode is cleared on every press. A second click needs a fresh hover before it counts
 		// as Enter.
-		mb = 0;
-		MouseMode = mb;
+		MouseMode = 0;
 	}
 
 	public static void MouseMove(int x1, int y1, int mb)

@@ -37,13 +37,13 @@ namespace BlockSchemeViewer
         {
             OutputText = "";
             Mark = "";
-            SignText = "";
-            SecondarySignText = "";
+            CorrectAnswerText = "";
+            AnswerInput = "";
             prim = "";
-            CountText = "";
+            QuestionNumberText = "";
             nom_zads = "";
             TextFileInit(ref KeyFile);
-            TextFileInit(ref HintText);
+            TextFileInit(ref ResultFile);
             if (schet_rez == null) schet_rez = new ResultTexts();
             if (otm_rez == null) otm_rez = new ResultMarks();
             if (otm_rezS == null) otm_rezS = new ResultTexts();
@@ -56,7 +56,7 @@ namespace BlockSchemeViewer
         {
             SetFontName("Times New Roman");
             // The saved marks total as a truncated percentage of 161.
-            SecondTotal = Trunc(rez_load() * 100d / 161d);
+            PercentScore = Trunc(rez_load() * 100d / 161d);
             zebra();
             MaximizeWindow();
             schet = 0;
@@ -66,8 +66,8 @@ namespace BlockSchemeViewer
             OnMouseMove = MouseMove;
             ClearWindow(Color.Black);
             SetCoordinateOrigin((WindowWidth() - 800) / 2, (WindowHeight() - 600) / 2);
-            WindowCenterX = (WindowWidth() - 800) / 2;
-            WindowCenterY = (WindowHeight() - 600) / 2;
+            WindowOffsetX = (WindowWidth() - 800) / 2;
+            WindowOffsetY = (WindowHeight() - 600) / 2;
             ball = 10;
             while (true)
             {
@@ -114,8 +114,8 @@ namespace BlockSchemeViewer
                 key_old = 20;
                 for (int item = 1; item <= items; item++)
                 {
-                    if (MouseX > left + WindowCenterX && MouseX < right + WindowCenterX
-                        && MouseY > top + item * pitch + WindowCenterY && MouseY < top + height + item * pitch + WindowCenterY
+                    if (MouseX > left + WindowOffsetX && MouseX < right + WindowOffsetX
+                        && MouseY > top + item * pitch + WindowOffsetY && MouseY < top + height + item * pitch + WindowOffsetY
                         && MenuIndex != item)
                     {
                         MenuIndex = item;
@@ -166,10 +166,10 @@ namespace BlockSchemeViewer
             tema.NullBasedArray[schet2 - 1] = ClipShortString(TopicThemes[topic - 1], 80);
             LastChar = Chr(249);
             ShowWindowFrame();
-            ClearPrimitiveBuffer();
+            ClearQuestionBank();
             j = 1;
-            ProblemNumber = 1;
-            while (ProblemNumber <= 10)
+            QuestionIndex = 1;
+            while (QuestionIndex <= 10)
             {
                 // A new question is made while it matches one already asked in this run.
                 do
@@ -183,18 +183,18 @@ namespace BlockSchemeViewer
                 } while (flag != 0);
                 prim1.NullBasedArray[j - 1] = ClipShortString(prim, 90);
                 j++;
-                Str(ZValue, ref SignText);
+                Str(CorrectAnswer, ref CorrectAnswerText);
                 DrawQuestion();
                 ReadAnswer();
                 // The Escape sentinel skips otvet, so the answer counts as wrong.
-                CorrectCount = SecondarySignText != "-1234567890000000" ? otvet(SignText, SecondarySignText, prim) : 0;
-                otm.NullBasedArray[schet] = otm.NullBasedArray[schet] + CorrectCount / 10d * ball;
+                AnswerCorrect = AnswerInput != "-1234567890000000" ? otvet(CorrectAnswerText, AnswerInput, prim) : 0;
+                otm.NullBasedArray[schet] = otm.NullBasedArray[schet] + AnswerCorrect / 10d * ball;
                 Str(Round(otm.NullBasedArray[schet] * 10d) / 10d, ref Mark);
                 FillCircle(745, 55, 30);
                 Font().Color = Color.Red;
                 Font().Size = 20;
                 TextOut(725, 37, Mark);
-                ProblemNumber++;
+                QuestionIndex++;
                 FillRoundRect(20, 150, 780, 580, 10, 10);
                 LastChar = Chr(249);
             }
@@ -203,8 +203,8 @@ namespace BlockSchemeViewer
         /// <summary>
         /// Picks one of the topic's schemes and fills in its numbers and operations: x (written
         /// "x=…") goes through the operation boxes ("+3", "∙2" …), the tests ("x>10") and the loops
-        /// ("3 раза"), and ZValue is the value that reaches "?". Odd topics use + and - only; every
-        /// value stays a whole number from 0 to 999 and a loop runs at most four passes.
+        /// ("3 раза"), and CorrectAnswer is the value that reaches "?". Odd topics use + and -
+        /// only; every value stays a whole number from 0 to 999 and a loop runs at most four passes.
         /// </summary>
         public static void MakeQuestion(int topic)
         {
@@ -217,7 +217,7 @@ namespace BlockSchemeViewer
             {
                 Forget(scheme);
             } while (!(scheme[0].Kind == 'n' ? TreeValue(scheme[0], ref value) : Pass(scheme, ref value)));
-            ZValue = value;
+            CorrectAnswer = value;
             Fill(scheme);
             prim = nom_zads + ":" + string.Concat(Steps(scheme).Select(s => s.Text + "|"));
         }
@@ -434,12 +434,12 @@ namespace BlockSchemeViewer
         {
             Font().Size = 20;
             Font().Color = Color.Red;
-            Str(ProblemNumber, ref CountText);
+            Str(QuestionIndex, ref QuestionNumberText);
             SetPenColor(Color.Green);
             SetPenWidth(3);
             DrawCircle(55, 55, 30);
             FillCircle(55, 55, 30);
-            TextOut(38, 37, CountText);
+            TextOut(38, 37, QuestionNumberText);
             DrawCircle(745, 55, 30);
             DrawCircle(250, 55, 30);
             FillCircle(250, 55, 30);
@@ -498,7 +498,7 @@ namespace BlockSchemeViewer
 
         private static void ReadAnswer()
         {
-            SecondarySignText = "";
+            AnswerInput = "";
             // 248 and 249 serve as neutral values that none of the key branches react to.
             LastChar = Chr(248);
             SetFontStyle(GraphABC.FontStyleType.fsBoldItalic);
@@ -510,31 +510,31 @@ namespace BlockSchemeViewer
             SetBrushStyle(GraphABC.BrushStyleType.bsHatch);
             SetPenWidth(3);
             // Enter is ignored until at least one digit has been entered.
-            while (Ord(LastChar) != 13 || Length(SecondarySignText) == 0)
+            while (Ord(LastChar) != 13 || Length(AnswerInput) == 0)
             {
                 Font().Color = Color.DarkBlue;
                 Font().Size = 40;
                 k = Ord(LastChar);
                 if (k == 8)
                 {
-                    if (Length(SecondarySignText) > 0) Delete(ref SecondarySignText, Length(SecondarySignText), 1);
+                    if (Length(AnswerInput) > 0) Delete(ref AnswerInput, Length(AnswerInput), 1);
                     FillRoundRect(455, 394, 780, 500, 10, 10);
-                    TextOut(460, 395, SecondarySignText);
+                    TextOut(460, 395, AnswerInput);
                     LastChar = Chr(249);
                 }
                 else if (k == 27)
                 {
-                    // ProblemNumber 100 ends the topic's question loop.
-                    ProblemNumber = 100;
-                    SecondarySignText = "-1234567890000000";
+                    // QuestionIndex 100 ends the topic's question loop.
+                    QuestionIndex = 100;
+                    AnswerInput = "-1234567890000000";
                     LastChar = Chr(13);
                 }
                 else if (k >= 48 && k <= 57)
                 {
                     // Input may reach one digit longer than the answer, so a longer wrong answer
                     // can still be typed.
-                    if (Length(SecondarySignText) <= Length(SignText)) SecondarySignText += char.ToString(LastChar);
-                    TextOut(460, 395, SecondarySignText);
+                    if (Length(AnswerInput) <= Length(CorrectAnswerText)) AnswerInput += char.ToString(LastChar);
+                    TextOut(460, 395, AnswerInput);
                     LastChar = Chr(249);
                 }
                 Sleep(Random(10));

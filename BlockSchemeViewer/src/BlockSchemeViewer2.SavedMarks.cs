@@ -8,13 +8,13 @@ namespace BlockSchemeViewer
   {
     public static double rez_load()
     {
-      Assign(HintText, "mat1.key");
-      Reset(HintText);
+      Assign(ResultFile, "mat1.key");
+      Reset(ResultFile);
       int i;
       double s = 0;
       for (i = 1; i <= 300; i++)
       {
-        Readln(HintText, ref schet_rez.NullBasedArray[i - 1]);
+        Readln(ResultFile, ref schet_rez.NullBasedArray[i - 1]);
         // Lines over 100 characters are blanked, so they score 0 and are saved back empty.
         if (Length(schet_rez.NullBasedArray[i - 1]) > 100) schet_rez.NullBasedArray[i - 1] = "";
         // Score is a tenth of the line length, so a 45-character line scores 4.5; the cap above
@@ -26,21 +26,21 @@ namespace BlockSchemeViewer
         GraphABC.GraphABC.TextOut(245 + i, 150, "▉");
         s = s + otm_rez.NullBasedArray[i - 1];
       }
-      Close(HintText);
+      Close(ResultFile);
       return s;
     }
 
     public static void rez_save()
     {
-      Assign(HintText, "mat1.key");
-      Rewrite(HintText);
+      Assign(ResultFile, "mat1.key");
+      Rewrite(ResultFile);
       GraphABC.GraphABC.SetFontColor(Color.Red);
       for (int i = 1; i <= 300; i++)
       {
-        Writeln(HintText, schet_rez.NullBasedArray[i - 1]);
+        Writeln(ResultFile, schet_rez.NullBasedArray[i - 1]);
         GraphABC.GraphABC.TextOut(245 + i, 150, "▉");
       }
-      Close(HintText);
+      Close(ResultFile);
     }
 
     public static void znach()

@@ -7,21 +7,21 @@ namespace BlockSchemeViewer
 {
     [Serializable]public partial class BlockSchemeViewer2
     {
-        public static int ScratchCountA,ScratchCountB,CorrectCount,ScratchCountD,ScratchCountE,ScratchCountF,ZValue,ScratchCountA1,ScratchCountB1,ScratchCountC1,ScratchCountD1,ScratchCountE1,ScratchCountF1,
+        public static int ScratchCountA,ScratchCountB,AnswerCorrect,ScratchCountD,ScratchCountE,ScratchCountF,CorrectAnswer,ScratchCountA1,ScratchCountB1,ScratchCountC1,ScratchCountD1,ScratchCountE1,ScratchCountF1,
         ball,schet,schet2,CountSecondary,x,y,SecondaryX,SecondaryY,j,k,key_old,MenuIndex,max,TimerTick,ii,
-        ProblemNumber,MouseMode,MouseX,MouseY,WindowCenterX,WindowCenterY;
+        QuestionIndex,MouseMode,MouseX,MouseY,WindowOffsetX,WindowOffsetY;
         
         public static string TextSlotA,TextSlotB,TextSlotC,TextSlotD,TextSlotE,TextSlotF,TextSlotA1,TextSlotB1,TextSlotC1,TextSlotD1,TextSlotE1,TextSlotF1,
-        TextSlotX,TextSlotX1,TextSlotY,TextSlotY1,OutputText,Mark,SignText,SecondarySignText,prim,CountText,nom_zads,
+        TextSlotX,TextSlotX1,TextSlotY,TextSlotY1,OutputText,Mark,CorrectAnswerText,AnswerInput,prim,QuestionNumberText,nom_zads,
         PromptText1,PromptText2,PromptText3,PromptText4,PromptText5,PromptText6,PromptText7;
         
-        public static PABCSystem.Text KeyFile,HintText;
+        public static PABCSystem.Text KeyFile,ResultFile;
         
         public static volatile char LastChar;
         public static GraphABC.Picture Pict3;
         public static byte flag;
         public static double sum;
-        public static double SecondTotal;
+        public static double PercentScore;
         public static bool ElementSelected;
         
         /// <summary>
@@ -38,10 +38,8 @@ namespace BlockSchemeViewer
             if ((mb == 1)&(MouseMode == 5)){
                 LastChar = PABCSystem.PABCSystem.Chr(13);
             }
-            // Clearing mb before copying it means MouseMode always ends at 0, whichever button was
-            // pressed.
-            mb = 0;
-            MouseMode = mb;
+            // MouseMode always ends at 0, whichever button was pressed.
+            MouseMode = 0;
         }
         /// <summary>
         /// Only tracks the position. Unlike MouseDown, it leaves MouseMode untouched.
@@ -128,7 +126,7 @@ namespace BlockSchemeViewer
         /// Resets all 100 slots of prim1 to empty short strings with a 90-character limit. The
         /// index counts 1..100 and writes slot i - 1.
         /// </summary>
-        public static void ClearPrimitiveBuffer()
+        public static void ClearQuestionBank()
         {
             byte i;
             for(i = 1; i <= 100; i += 1)

@@ -51,10 +51,10 @@ namespace DivisionTrainer
             MouseX = x1; MouseY = y1;
             // A left click while the pointer is over a menu row (the polling loops set MouseState
             // to 5 on hover) is turned into Enter, so a click confirms the highlighted item just
-            // as the Enter key does. The button is then cleared, so only the first click after a
+            // as the Enter key does. The state is then cleared, so only the first click after a
             // hover counts until the pointer moves onto a row again.
             if ((mb == 1) && (MouseState == 5)) LastKeyChar = SysConsts.Chr(13);
-            mb = 0; MouseState = mb;
+            MouseState = 0;
         }
 
         /// <summary>

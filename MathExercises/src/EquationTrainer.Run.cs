@@ -25,7 +25,7 @@ namespace MathExercises
 		{
 			SetFontName("Times New Roman");
 			// The saved marks total as a truncated percentage of 161.
-			SecondTotal = Trunc(rez_load() * 100d / 161d);
+			PercentScore = Trunc(rez_load() * 100d / 161d);
 			zebra();
 			MaximizeWindow();
 			schet = 0;
@@ -35,8 +35,8 @@ namespace MathExercises
 			OnMouseMove = MouseMove;
 			ClearWindow(Color.Black);
 			SetCoordinateOrigin((WindowWidth() - 800) / 2, (WindowHeight() - 600) / 2);
-			WindowCenterX = (WindowWidth() - 800) / 2;
-			WindowCenterY = (WindowHeight() - 600) / 2;
+			WindowOffsetX = (WindowWidth() - 800) / 2;
+			WindowOffsetY = (WindowHeight() - 600) / 2;
 			ball = 10;
 			while (true)
 			{
@@ -46,17 +46,17 @@ namespace MathExercises
 				MenuSelection = 1;
 				znach();
 				// Item i of menusl spans x 200..640, y 40i..40i+30; item 13 is "Выход".
-				ItemIndex = WaitForChoice(menusl, 13, 200, 640, 0, 40, 30);
-				if (ItemIndex == 13) break;
-				RunTopic(ItemIndex);
+				MenuChoice = WaitForChoice(menusl, 13, 200, 640, 0, 40, 30);
+				if (MenuChoice == 13) break;
+				RunTopic(MenuChoice);
 				ShowResults(schet2);
 				SetBrushStyle(GraphABC.BrushStyleType.bsSolid);
 				MenuSelection = 1;
 				// Item i of menu_per spans y 205+50i..240+50i; the mouse picks it between x 280 and 550.
-				ItemIndex = WaitForChoice(menu_per, 4, 280, 550, 205, 50, 35);
+				MenuChoice = WaitForChoice(menu_per, 4, 280, 550, 205, 50, 35);
 				// Choices 2 and 3 save. Choices 1 and 2 return to the menu, and 3 and 4 quit.
-				if (ItemIndex == 2 || ItemIndex == 3) SaveResult();
-				if (ItemIndex == 3 || ItemIndex == 4) break;
+				if (MenuChoice == 2 || MenuChoice == 3) SaveResult();
+				if (MenuChoice == 3 || MenuChoice == 4) break;
 			}
 			DrawWindowFrame();
 			Font().Color = Color.Red;
@@ -83,8 +83,8 @@ namespace MathExercises
 				key_old = 20;
 				for (int item = 1; item <= items; item++)
 				{
-					if (MouseX > left + WindowCenterX && MouseX < right + WindowCenterX
-						&& MouseY > top + item * pitch + WindowCenterY && MouseY < top + height + item * pitch + WindowCenterY
+					if (MouseX > left + WindowOffsetX && MouseX < right + WindowOffsetX
+						&& MouseY > top + item * pitch + WindowOffsetY && MouseY < top + height + item * pitch + WindowOffsetY
 						&& MenuSelection != item)
 					{
 						MenuSelection = item;
@@ -122,35 +122,35 @@ namespace MathExercises
 			tema.NullBasedArray[schet2 - 1] = ClipShortString(TopicThemes[topic - 1], 80);
 			LastChar = Chr(249);
 			DrawWindowFrame();
-			ResetNames();
-			Buffer2 = 1;
-			LoopIndex = 1;
-			while (LoopIndex <= 20)
+			ClearQuestionBank();
+			StoredCount = 1;
+			QuestionIndex = 1;
+			while (QuestionIndex <= 20)
 			{
 				// A new equation is drawn while its text matches one already asked in this run.
 				do
 				{
 					flag = 0;
 					GenerateEquation(topic);
-					for (Index1 = 1; Index1 < Buffer2; Index1++)
+					for (ScanIndex = 1; ScanIndex < StoredCount; ScanIndex++)
 					{
-						if (prim == prim1.NullBasedArray[Index1 - 1]) flag = 1;
+						if (prim == prim1.NullBasedArray[ScanIndex - 1]) flag = 1;
 					}
 				} while (flag != 0);
-				prim1.NullBasedArray[Buffer2 - 1] = ClipShortString(prim, 80);
-				Buffer2++;
-				Str(chislo, ref Sign);
+				prim1.NullBasedArray[StoredCount - 1] = ClipShortString(prim, 80);
+				StoredCount++;
+				Str(chislo, ref CorrectAnswerText);
 				DrawQuestion();
 				ReadAnswer();
 				// The Escape sentinel skips otvet, so the answer counts as wrong.
-				int correct = SignAlt != "-1234567890000000" ? otvet(Sign, SignAlt, prim) : 0;
+				int correct = AnswerInput != "-1234567890000000" ? otvet(CorrectAnswerText, AnswerInput, prim) : 0;
 				otm.NullBasedArray[schet] = otm.NullBasedArray[schet] + correct / 20d * ball;
 				Str(Round(otm.NullBasedArray[schet] * 10d) / 10d, ref Mark);
 				FillCircle(745, 55, 30);
 				Font().Color = Color.Red;
 				Font().Size = 20;
 				TextOut(725, 37, Mark);
-				LoopIndex++;
+				QuestionIndex++;
 				FillRoundRect(20, 150, 780, 580, 10, 10);
 				LastChar = Chr(249);
 			}
@@ -229,21 +229,21 @@ namespace MathExercises
 					ThirdValue = SecondValue * FourthValue;
 					break;
 			}
-			Str(ThirdValue, ref TextC);
+			Str(ThirdValue, ref ThirdText);
 			Str(FourthValue, ref FourthText);
-			prim = prim + TextC + (rightOp == 0 ? " + " : rightOp == 1 ? " - " : rightOp == 2 ? " ∙ " : " : ") + FourthText;
+			prim = prim + ThirdText + (rightOp == 0 ? " + " : rightOp == 1 ? " - " : rightOp == 2 ? " ∙ " : " : ") + FourthText;
 		}
 
 		private static void DrawQuestion()
 		{
 			Font().Size = 20;
 			Font().Color = Color.Red;
-			Str(LoopIndex, ref Buffer);
+			Str(QuestionIndex, ref QuestionNumberText);
 			SetPenColor(Color.Green);
 			SetPenWidth(3);
 			DrawCircle(55, 55, 30);
 			FillCircle(55, 55, 30);
-			TextOut(38, 37, Buffer);
+			TextOut(38, 37, QuestionNumberText);
 			DrawCircle(745, 55, 30);
 			DrawCircle(250, 55, 30);
 			FillCircle(250, 55, 30);
@@ -274,7 +274,7 @@ namespace MathExercises
 
 		private static void ReadAnswer()
 		{
-			SignAlt = "";
+			AnswerInput = "";
 			// 248 and 249 serve as neutral values that none of the key branches react to.
 			LastChar = Chr(248);
 			SetFontStyle(GraphABC.FontStyleType.fsBoldItalic);
@@ -286,31 +286,31 @@ namespace MathExercises
 			SetBrushStyle(GraphABC.BrushStyleType.bsHatch);
 			SetPenWidth(3);
 			// Enter is ignored until at least one digit has been entered.
-			while (Ord(LastChar) != 13 || Length(SignAlt) == 0)
+			while (Ord(LastChar) != 13 || Length(AnswerInput) == 0)
 			{
 				Font().Color = Color.DarkBlue;
 				Font().Size = 40;
 				KeyCode = Ord(LastChar);
 				if (KeyCode == 8)
 				{
-					if (Length(SignAlt) > 0) Delete(ref SignAlt, Length(SignAlt), 1);
+					if (Length(AnswerInput) > 0) Delete(ref AnswerInput, Length(AnswerInput), 1);
 					FillRoundRect(455, 394, 780, 500, 10, 10);
-					TextOut(460, 395, SignAlt);
+					TextOut(460, 395, AnswerInput);
 					LastChar = Chr(249);
 				}
 				else if (KeyCode == 27)
 				{
-					// LoopIndex 100 ends the topic's question loop.
-					LoopIndex = 100;
-					SignAlt = "-1234567890000000";
+					// QuestionIndex 100 ends the topic's question loop.
+					QuestionIndex = 100;
+					AnswerInput = "-1234567890000000";
 					LastChar = Chr(13);
 				}
 				else if (KeyCode >= 48 && KeyCode <= 57)
 				{
 					// Input may reach one digit longer than the answer, so a longer wrong answer
 					// can still be typed.
-					if (Length(SignAlt) <= Length(Sign)) SignAlt += char.ToString(LastChar);
-					TextOut(460, 395, SignAlt);
+					if (Length(AnswerInput) <= Length(CorrectAnswerText)) AnswerInput += char.ToString(LastChar);
+					TextOut(460, 395, AnswerInput);
 					LastChar = Chr(249);
 				}
 				Sleep(Random(10));
@@ -322,7 +322,7 @@ namespace MathExercises
 			schet_rez.NullBasedArray[schet - 1] = "";
 			// The mark is stored as the length of a line, one random character per tenth.
 			int length = Trunc(Round(otm.NullBasedArray[schet] * 10d));
-			for (Index1 = 1; Index1 <= length; Index1++)
+			for (ScanIndex = 1; ScanIndex <= length; ScanIndex++)
 			{
 				schet_rez.NullBasedArray[schet - 1] = schet_rez.NullBasedArray[schet - 1] + char.ToString((char)Random(65, 200));
 			}

@@ -8,15 +8,15 @@ namespace MathExercises
 	public partial class EquationTrainer
 	{
 		/// <summary>
-		/// Later calls do nothing while IsFinished is true.
+		/// Later calls do nothing while IsInitialized is true.
 		/// </summary>
 		public static void Initialize()
 		{
-			if (!IsFinished)
+			if (!IsInitialized)
 			{
 				// The flag is set before the init calls, so a call to Initialize made while they
 				// run returns at once, and the config keys are added only once.
-				IsFinished = true;
+				IsInitialized = true;
 				PABCSystem.PABCSystem.IsConsoleApplication = false;
 				// The locale is set before the runtime modules below are initialised.
 				PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
@@ -36,14 +36,14 @@ namespace MathExercises
 		{
 			FirstText = "";
 			SecondText = "";
-			TextC = "";
+			ThirdText = "";
 			FourthText = "";
-			Outline = "";
+			ResultText = "";
 			Mark = "";
-			Sign = "";
-			SignAlt = "";
+			CorrectAnswerText = "";
+			AnswerInput = "";
 			prim = "";
-			Buffer = "";
+			QuestionNumberText = "";
 			// Passing by ref lets TextFileInit set up the fields themselves.
 			PABCSystem.PABCSystem.TextFileInit(ref KeyFile);
 			PABCSystem.PABCSystem.TextFileInit(ref ReportFile);
@@ -70,15 +70,15 @@ namespace MathExercises
 		{
 			// Every slot starts as "" rather than null.
 			NullBasedArray = new System.String [UpperIndex];
-			for (int __ind = 0; __ind < UpperIndex; __ind++)
-				NullBasedArray[__ind] = "";
+			for (int i = 0; i < UpperIndex; i++)
+				NullBasedArray[i] = "";
 		}
 		public ResultTable Clone()
 		{
 			// Strings are immutable, so a later write to either table never shows in the other.
-			ResultTable __res = new ResultTable();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
-			return __res;
+			ResultTable copy = new ResultTable();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, UpperIndex);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.String this[System.Int32 param]
@@ -124,9 +124,9 @@ namespace MathExercises
 		public ResultValues() => NullBasedArray = new System.Double [UpperIndex];
 		public ResultValues Clone()
 		{
-			ResultValues __res = new ResultValues();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
-			return __res;
+			ResultValues copy = new ResultValues();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, UpperIndex);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.Double this[System.Int32 param]
@@ -164,14 +164,14 @@ namespace MathExercises
 		public ResultSymbols()
 		{
 			NullBasedArray = new System.String [UpperIndex];
-			for (int __ind = 0; __ind < UpperIndex; __ind++)
-				NullBasedArray[__ind] = "";
+			for (int i = 0; i < UpperIndex; i++)
+				NullBasedArray[i] = "";
 		}
 		public ResultSymbols Clone()
 		{
-			ResultSymbols __res = new ResultSymbols();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
-			return __res;
+			ResultSymbols copy = new ResultSymbols();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, UpperIndex);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.String this[System.Int32 param]
@@ -208,14 +208,14 @@ namespace MathExercises
 		public TopicStrings()
 		{
 			NullBasedArray = new System.String [UpperIndex];
-			for (int __ind = 0; __ind < UpperIndex; __ind++)
-				NullBasedArray[__ind] = "";
+			for (int i = 0; i < UpperIndex; i++)
+				NullBasedArray[i] = "";
 		}
 		public TopicStrings Clone()
 		{
-			TopicStrings __res = new TopicStrings();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
-			return __res;
+			TopicStrings copy = new TopicStrings();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, UpperIndex);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.String this[System.Int32 param]
@@ -254,17 +254,17 @@ namespace MathExercises
 		public MarkValues() => NullBasedArray = new System.Double [201];
 		public MarkValues Clone()
 		{
-			MarkValues __res = new MarkValues();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, 201);
-			return __res;
+			MarkValues copy = new MarkValues();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, 201);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.Double this[System.Int32 param]
 		{
 			// Unlike the other tables, this one is 0-based over 201 slots. this[0] is the first
 			// slot and this[200] the last, while 201 throws.
-			get { return NullBasedArray[param - 0]; }
-			set { NullBasedArray[param - 0] = value; }
+			get { return NullBasedArray[param]; }
+			set { NullBasedArray[param] = value; }
 		}
 		IEnumerator IEnumerable.GetEnumerator()
 		{
@@ -295,14 +295,14 @@ namespace MathExercises
 		public MenuLabels()
 		{
 			NullBasedArray = new System.String [UpperIndex];
-			for (int __ind = 0; __ind < UpperIndex; __ind++)
-				NullBasedArray[__ind] = "";
+			for (int i = 0; i < UpperIndex; i++)
+				NullBasedArray[i] = "";
 		}
 		public MenuLabels Clone()
 		{
-			MenuLabels __res = new MenuLabels();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
-			return __res;
+			MenuLabels copy = new MenuLabels();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, UpperIndex);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.String this[System.Int32 param]
@@ -338,14 +338,14 @@ namespace MathExercises
 		public ChoiceLabels()
 		{
 			NullBasedArray = new System.String [UpperIndex];
-			for (int __ind = 0; __ind < UpperIndex; __ind++)
-				NullBasedArray[__ind] = "";
+			for (int i = 0; i < UpperIndex; i++)
+				NullBasedArray[i] = "";
 		}
 		public ChoiceLabels Clone()
 		{
-			ChoiceLabels __res = new ChoiceLabels();
-			Array.Copy(NullBasedArray, __res.NullBasedArray, UpperIndex);
-			return __res;
+			ChoiceLabels copy = new ChoiceLabels();
+			Array.Copy(NullBasedArray, copy.NullBasedArray, UpperIndex);
+			return copy;
 		}
 		[System.Runtime.CompilerServices.IndexerName("index")]
 		internal System.String this[System.Int32 param]

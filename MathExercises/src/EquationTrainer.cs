@@ -12,15 +12,15 @@ namespace MathExercises
     [SessionMarker]
     public partial class EquationTrainer
     {
-        public static int chislo,FirstValue,SecondValue,ThirdValue,FourthValue,ZoneIndex,ball,schet,schet2,Buffer2, ItemIndex,KeyCode,Index1,key_old,MenuSelection,max,Timer1,LoopIndex,MouseMode,MouseX,MouseY,WindowCenterX,WindowCenterY;
-        public static string FirstText, SecondText, TextC, FourthText, Outline, Mark, Sign, SignAlt, prim, Buffer;
+        public static int chislo,FirstValue,SecondValue,ThirdValue,FourthValue,ZoneIndex,ball,schet,schet2,StoredCount, MenuChoice,KeyCode,ScanIndex,key_old,MenuSelection,max,Timer1,QuestionIndex,MouseMode,MouseX,MouseY,WindowOffsetX,WindowOffsetY;
+        public static string FirstText, SecondText, ThirdText, FourthText, ResultText, Mark, CorrectAnswerText, AnswerInput, prim, QuestionNumberText;
 
         public static PABCSystem.Text KeyFile, ReportFile;
         public static volatile char LastChar;
         public static GraphABC.Picture Pict3;
         public static byte flag;
-        public static double sum,SecondTotal;
-        public static bool IsFinished;
+        public static double sum,PercentScore;
+        public static bool IsInitialized;
         
          /// <summary>
          /// A left click while MouseMode is 5 counts as Enter, which ends the wait loops in otvet
@@ -30,7 +30,7 @@ namespace MathExercises
         {
             MoveTo(x1, y1);MouseX=x1;MouseY=y1;
             if ((mb==1)&(MouseMode==5)) LastChar=Chr(13);
-            mb=0; MouseMode=mb;
+            MouseMode=0;
         }
 
         
@@ -100,7 +100,7 @@ b1=0;
 
 
 
-      public static void ResetNames()
+      public static void ClearQuestionBank()
       {
        // Clears all 100 entries as short strings of at most 80 characters.
        for(int ii=1; ii<=100; ii++) prim1.NullBasedArray[ii-1]=PABCSystem.PABCSystem.ClipShortString("",80);
@@ -310,24 +310,24 @@ if (i%13!=0)
 		 	 Font().Color=Color.Yellow;
 			 FillRoundRect(150,n*40,190,30+n*40,10,10); 
 			 
-			 Str(i,ref Outline);
-	TextOut(160,4+n*40,Outline);FillRoundRect(200,n*40,650,30+n*40,10,10); 
+			 Str(i,ref ResultText);
+	TextOut(160,4+n*40,ResultText);FillRoundRect(200,n*40,650,30+n*40,10,10); 
                  	
 		             TextOut(210,4+n*40,tema.NullBasedArray[i-1]);
-		             Str(Round(otm.NullBasedArray[70+i]*10)/10.0,ref Outline);
-		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,Outline);sum=sum+otm.NullBasedArray[70+i];
+		             Str(Round(otm.NullBasedArray[70+i]*10)/10.0,ref ResultText);
+		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,ResultText);sum=sum+otm.NullBasedArray[70+i];
 		             n++;
 		             
 		             } else
                  {	Font().Size=14;
 		             SetBrushColor(Color.Blue); 
 		 	 Font().Color=Color.Yellow;
-		 	 FillRoundRect(150,n*40,190,30+n*40,10,10);	 Str(i,ref Outline);
-	TextOut(160,4+n*40,Outline);FillRoundRect(200,n*40,650,30+n*40,10,10); 
+		 	 FillRoundRect(150,n*40,190,30+n*40,10,10);	 Str(i,ref ResultText);
+	TextOut(160,4+n*40,ResultText);FillRoundRect(200,n*40,650,30+n*40,10,10); 
                  	
 		             TextOut(210,4+n*40,tema.NullBasedArray[i-1]);
-		             Str(Round(otm.NullBasedArray[70+i]*10)/10.0,ref Outline);
-		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,Outline);sum=sum+otm.NullBasedArray[70+i];
+		             Str(Round(otm.NullBasedArray[70+i]*10)/10.0,ref ResultText);
+		             FillRoundRect(660,n*40,720,30+n*40,10,10);TextOut(670,4+n*40,ResultText);sum=sum+otm.NullBasedArray[70+i];
 		             LastChar=PABCSystem.PABCSystem.Chr(249);		 Font().Size=13;Font().Style=GraphABC.FontStyleType.fsBold;
 		             TextOut(220,555," Для продолжения нажмите клавишу ENTER ");
 	          	 while (Ord(LastChar)!=13) { }

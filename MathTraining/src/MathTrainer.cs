@@ -30,7 +30,7 @@ namespace MathTraining
             // second click on the same item therefore does nothing until the pointer selects
             // another item.
             if (mb == 1 & LastMouseAction == 5) PressedChar = PABCSystem.PABCSystem.Chr(13);
-            mb = 0;LastMouseAction = mb;
+            LastMouseAction = 0;
         }
         
         public static void MouseMove(int x, int y, int mb)
@@ -44,7 +44,7 @@ namespace MathTraining
         /// Resets all 100 entries of prim1 to an empty string of up to 80 characters. A byte
         /// counter is enough because 100 fits in a byte.
         /// </summary>
-        public static void ClearPrimitiveArray()
+        public static void ClearQuestionBank()
         {
             byte i, last;
             last = 100;
@@ -793,8 +793,8 @@ namespace MathTraining
             OutputText = "";ssum1 = "";StepsWord = "";
             // Arrays are created only when null, so calling this again keeps their contents. The
             // text file variables are prepared here, before zebra and rez_load assign them.
-            if (tema == null) tema = new PrimitiveArray();
-            if (prim1 == null) prim1 = new PrimitiveArray();
+            if (tema == null) tema = new TextArray();
+            if (prim1 == null) prim1 = new TextArray();
             if (otm == null) otm = new MarkArray();
             PABCSystem.PABCSystem.TextFileInit(ref KeyFile);PABCSystem.PABCSystem.TextFileInit(ref ResultFile);
             if (schet_rez == null) schet_rez = new ResultTextArray();

@@ -71,8 +71,7 @@ namespace MultiplicationTrainer
       // hovering sets MouseMode to 5. The click then acts like pressing Enter, and MouseMode is
       // cleared afterwards so the next click needs a new hover.
       if (mb == 1 && MouseMode == 5) LastChar = PABCSystem.PABCSystem.Chr(13);
-      mb = 0;
-      MouseMode = mb;
+      MouseMode = 0;
     }
 
     public static void MouseMove(int x1, int y1, int mb)

@@ -65,8 +65,7 @@ namespace Subtraction.Quiz
 			MouseY = y1;
 			if (mb == 1 && (MouseButtonState == 5))
 				LastChar = PABCSystem.PABCSystem.Chr(13);
-			mb = 0;
-			MouseButtonState = mb;
+			MouseButtonState = 0;
 		}
 		
 		public static void MouseMove(int x1, int y1, int mb)
@@ -154,12 +153,12 @@ namespace Subtraction.Quiz
 			return Result;
 		}
 		
-		public static void FillPlaceholderTexts()
+		public static void ClearQuestionBank()
 		{
 			byte i = 0;
-			for (i = (byte)1; i <= (byte)100; i++)
+			for (i = 1; i <= 100; i++)
 			{
-				prim1.NullBasedArray[(byte)i-1] = PABCSystem.PABCSystem.ClipShortString("", 80);
+				prim1.NullBasedArray[i-1] = PABCSystem.PABCSystem.ClipShortString("", 80);
 			}
 		}
 		
@@ -653,7 +652,7 @@ namespace Subtraction.Quiz
 				DrawFrame();
 				// This clears the 100 stored questions so problems from an earlier round do not
 				// block new ones. questionCount is at most 50, so the list never fills.
-				FillPlaceholderTexts();
+				ClearQuestionBank();
 				flag = 0;
 				QuestionsStored = 1;
 				QuestionNumber = 1;
