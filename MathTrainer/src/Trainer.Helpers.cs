@@ -20,11 +20,11 @@ namespace MathTrainer
 		public static global::PABCSystem.Text InputFile, OutputFile;
 		public static Picture Pict3;
 		public static bool IsConfigured;
-		public static StringBuffer schet_rez;
-		public static DoubleArray otm_rez;
-		public static StringRecord otm_rezS;
-		public static StringTable tema, prim1;
-		public static DoubleTable151 otm;
+		public static ResultTextArray schet_rez;
+		public static ResultMarkArray otm_rez;
+		public static ResultMarkTextArray otm_rezS;
+		public static TextArray tema, prim1;
+		public static MarkArray otm;
 
 		[STAThread]
 		public static void Main()
@@ -177,7 +177,7 @@ namespace MathTrainer
 
 		public static int menusl(int mm)
 		{
-			var labels = new StringSlots();
+			var labels = new MenuLabels();
 			labels.NullBasedArray[0] = "Сравнение чисел до десятка";
 			labels.NullBasedArray[1] = "Сравнение чисел до ста";
 			labels.NullBasedArray[2] = "Сравнение больших чисел";
@@ -317,7 +317,7 @@ namespace MathTrainer
 
 		public static int menu_per(int mm)
 		{
-			var labels = new StringVector();
+			var labels = new PeriodMenuLabels();
 			labels.NullBasedArray[0] = "Повторить тест без сохранения результата";
 			labels.NullBasedArray[1] = "Повторить тест с сохранением результата";
 			labels.NullBasedArray[2] = "Выход c сохранением результата";
@@ -402,11 +402,11 @@ namespace MathTrainer
 	}
 
 	// The other halves of the table classes: their backing arrays and sizes.
-	public sealed partial class StringBuffer { public string[] NullBasedArray; public const int UpperIndex = 300; }
-	public sealed partial class DoubleArray { public double[] NullBasedArray; public const int UpperIndex = 300; }
-	public sealed partial class StringRecord { public string[] NullBasedArray; public const int UpperIndex = 300; }
-	public sealed partial class StringTable { public string[] NullBasedArray; public const int UpperIndex = 100; }
-	public sealed partial class DoubleTable151 { public double[] NullBasedArray; }
-	public sealed partial class StringSlots { public string[] NullBasedArray; public const int UpperIndex = 13; }
-	public sealed partial class StringVector { public string[] NullBasedArray; public const int UpperIndex = 4; }
+	public sealed partial class ResultTextArray { public string[] NullBasedArray; public const int UpperIndex = 300; }
+	public sealed partial class ResultMarkArray { public double[] NullBasedArray; public const int UpperIndex = 300; }
+	public sealed partial class ResultMarkTextArray { public string[] NullBasedArray; public const int UpperIndex = 300; }
+	public sealed partial class TextArray { public string[] NullBasedArray; public const int UpperIndex = 100; }
+	public sealed partial class MarkArray { public double[] NullBasedArray; }
+	public sealed partial class MenuLabels { public string[] NullBasedArray; public const int UpperIndex = 13; }
+	public sealed partial class PeriodMenuLabels { public string[] NullBasedArray; public const int UpperIndex = 4; }
 }

@@ -65,12 +65,12 @@ namespace MathTrainer
       // compare elements, and that overload would read through a null operand. Tables are created
       // only on the first reset and are not emptied afterwards, so their contents survive every
       // later reset.
-      if (schet_rez is null) schet_rez = new StringBuffer();
-      if (otm_rez is null) otm_rez = new DoubleArray();
-      if (otm_rezS is null) otm_rezS = new StringRecord();
-      if (tema is null) tema = new StringTable();
-      if (prim1 is null) prim1 = new StringTable();
-      if (otm is null) otm = new DoubleTable151();
+      if (schet_rez is null) schet_rez = new ResultTextArray();
+      if (otm_rez is null) otm_rez = new ResultMarkArray();
+      if (otm_rezS is null) otm_rezS = new ResultMarkTextArray();
+      if (tema is null) tema = new TextArray();
+      if (prim1 is null) prim1 = new TextArray();
+      if (otm is null) otm = new MarkArray();
     }
   }
   
@@ -85,10 +85,10 @@ namespace MathTrainer
   /// <summary>
   /// Результат расчета
   /// </summary>
-  public sealed partial class StringBuffer : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+  public sealed partial class ResultTextArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
     { // класс с нулевой базой индексации
     
-    public StringBuffer() : base()
+    public ResultTextArray() : base()
     {
       // Every slot starts as an empty string rather than null, so a slot can be read and used
       // without a null check.
@@ -108,9 +108,9 @@ namespace MathTrainer
     /// Copies every slot into a fresh table. Strings are immutable, so later writes to either table
     /// leave the other unchanged.
     /// </summary>
-    public StringBuffer Clone()
+    public ResultTextArray Clone()
     {
-      StringBuffer copy = new StringBuffer();
+      ResultTextArray copy = new ResultTextArray();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
       return copy;
     }
@@ -151,10 +151,10 @@ namespace MathTrainer
     /// Both operands must be non-null. Elements are compared in order with string "==", which
     /// compares by ordinal value, and the first difference decides the result.
     /// </summary>
-    public static System.Boolean operator==(StringBuffer a, StringBuffer b)
+    public static System.Boolean operator==(ResultTextArray a, ResultTextArray b)
     {
       System.Int32 i = 0;
-      while (i < StringBuffer.UpperIndex)
+      while (i < ResultTextArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -168,10 +168,10 @@ namespace MathTrainer
     /// <summary>
     /// This is always the exact negation of "==" over the same elements.
     /// </summary>
-    public static System.Boolean operator!=(StringBuffer a, StringBuffer b)
+    public static System.Boolean operator!=(ResultTextArray a, ResultTextArray b)
     {
       System.Int32 i = 0;
-      while (i < StringBuffer.UpperIndex)
+      while (i < ResultTextArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -186,25 +186,25 @@ namespace MathTrainer
     /// An explicit static constructor, even an empty one, makes static field initializers run at
     /// the first use of the type rather than at a time the runtime chooses.
     /// </summary>
-    static StringBuffer()
+    static ResultTextArray()
     {}
   }
   
   /// <summary>
   /// Результат расчета
   /// </summary>
-  public sealed partial class DoubleArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
+  public sealed partial class ResultMarkArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
     { // класс с нулевой базой индексации
     
-    public DoubleArray() : base()
+    public ResultMarkArray() : base()
     {
       // Slots start at 0.0, the default value for double.
       this.NullBasedArray = new double[UpperIndex];
     }
     
-    public DoubleArray Clone()
+    public ResultMarkArray Clone()
     {
-      DoubleArray copy = new DoubleArray();
+      ResultMarkArray copy = new ResultMarkArray();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
       return copy;
     }
@@ -240,10 +240,10 @@ namespace MathTrainer
     /// NaN as unequal to itself, so a table holding NaN never equals even itself. By the same rule,
     /// 0.0 and -0.0 compare equal.
     /// </summary>
-    public static System.Boolean operator==(DoubleArray a, DoubleArray b)
+    public static System.Boolean operator==(ResultMarkArray a, ResultMarkArray b)
     {
       System.Int32 i = 0;
-      while (i < DoubleArray.UpperIndex)
+      while (i < ResultMarkArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -254,10 +254,10 @@ namespace MathTrainer
       return true;
     }
     
-    public static System.Boolean operator!=(DoubleArray a, DoubleArray b)
+    public static System.Boolean operator!=(ResultMarkArray a, ResultMarkArray b)
     {
       System.Int32 i = 0;
-      while (i < DoubleArray.UpperIndex)
+      while (i < ResultMarkArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -268,17 +268,17 @@ namespace MathTrainer
       return false;
     }
     
-    static DoubleArray()
+    static ResultMarkArray()
     {}
   }
   
   /// <summary>
   /// Результат расчета
   /// </summary>
-  public sealed partial class StringRecord : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+  public sealed partial class ResultMarkTextArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
     { // класс с нулевой базой индексации
     
-    public StringRecord() : base()
+    public ResultMarkTextArray() : base()
     {
       this.NullBasedArray = new string[UpperIndex];
       {
@@ -292,9 +292,9 @@ namespace MathTrainer
       }
     }
     
-    public StringRecord Clone()
+    public ResultMarkTextArray Clone()
     {
-      StringRecord copy = new StringRecord();
+      ResultMarkTextArray copy = new ResultMarkTextArray();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
       return copy;
     }
@@ -305,7 +305,7 @@ namespace MathTrainer
     {
       get
       {
-        // Uses the same 0-based mapping as StringBuffer, by reference: index 0 is slot 0.
+        // Uses the same 0-based mapping as ResultTextArray, by reference: index 0 is slot 0.
         return ref NullBasedArray[param];
       }
     }
@@ -321,10 +321,10 @@ namespace MathTrainer
       return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
     }
     
-    public static System.Boolean operator==(StringRecord a, StringRecord b)
+    public static System.Boolean operator==(ResultMarkTextArray a, ResultMarkTextArray b)
     {
       System.Int32 i = 0;
-      while (i < StringRecord.UpperIndex)
+      while (i < ResultMarkTextArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -335,10 +335,10 @@ namespace MathTrainer
       return true;
     }
     
-    public static System.Boolean operator!=(StringRecord a, StringRecord b)
+    public static System.Boolean operator!=(ResultMarkTextArray a, ResultMarkTextArray b)
     {
       System.Int32 i = 0;
-      while (i < StringRecord.UpperIndex)
+      while (i < ResultMarkTextArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -349,14 +349,14 @@ namespace MathTrainer
       return false;
     }
     
-    static StringRecord()
+    static ResultMarkTextArray()
     {}
   }
   
-  public sealed partial class StringTable : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+  public sealed partial class TextArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
     { // класс с нулевой базой индексации
     
-    public StringTable() : base()
+    public TextArray() : base()
     {
       this.NullBasedArray = new string[UpperIndex];
       {
@@ -370,9 +370,9 @@ namespace MathTrainer
       }
     }
     
-    public StringTable Clone()
+    public TextArray Clone()
     {
-      StringTable copy = new StringTable();
+      TextArray copy = new TextArray();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
       return copy;
     }
@@ -383,7 +383,7 @@ namespace MathTrainer
     {
       get
       {
-        // Uses the same 0-based mapping as StringBuffer, by reference: index 0 is slot 0.
+        // Uses the same 0-based mapping as ResultTextArray, by reference: index 0 is slot 0.
         return ref NullBasedArray[param];
       }
     }
@@ -399,10 +399,10 @@ namespace MathTrainer
       return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
     }
     
-    public static System.Boolean operator==(StringTable a, StringTable b)
+    public static System.Boolean operator==(TextArray a, TextArray b)
     {
       System.Int32 i = 0;
-      while (i < StringTable.UpperIndex)
+      while (i < TextArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -413,10 +413,10 @@ namespace MathTrainer
       return true;
     }
     
-    public static System.Boolean operator!=(StringTable a, StringTable b)
+    public static System.Boolean operator!=(TextArray a, TextArray b)
     {
       System.Int32 i = 0;
-      while (i < StringTable.UpperIndex)
+      while (i < TextArray.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -427,22 +427,22 @@ namespace MathTrainer
       return false;
     }
     
-    static StringTable()
+    static TextArray()
     {}
   }
   
-  public sealed partial class DoubleTable151 : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
+  public sealed partial class MarkArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
     { // класс с нулевой базой индексации
     
-    public DoubleTable151() : base()
+    public MarkArray() : base()
     {
       // The 151 slots hold indices 0 to 150, and every value starts at 0.0.
       this.NullBasedArray = new double[151];
     }
     
-    public DoubleTable151 Clone()
+    public MarkArray Clone()
     {
-      DoubleTable151 copy = new DoubleTable151();
+      MarkArray copy = new MarkArray();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, 151);
       return copy;
     }
@@ -455,11 +455,11 @@ namespace MathTrainer
       {
         // Unlike the other tables, indices here run from 0 to 150 and each maps to the slot with
         // the same number.
-        return NullBasedArray[param-0];
+        return NullBasedArray[param];
       }
       set
       {
-        NullBasedArray[param-0] = value;
+        NullBasedArray[param] = value;
       }
     }
     #endregion  
@@ -474,7 +474,7 @@ namespace MathTrainer
       return ((System.Collections.Generic.IEnumerable<double>)this.NullBasedArray).GetEnumerator();
     }
     
-    public static System.Boolean operator==(DoubleTable151 a, DoubleTable151 b)
+    public static System.Boolean operator==(MarkArray a, MarkArray b)
     {
       System.Int32 i = 0;
       while (i < 151)
@@ -488,7 +488,7 @@ namespace MathTrainer
       return true;
     }
     
-    public static System.Boolean operator!=(DoubleTable151 a, DoubleTable151 b)
+    public static System.Boolean operator!=(MarkArray a, MarkArray b)
     {
       System.Int32 i = 0;
       while (i < 151)
@@ -502,14 +502,14 @@ namespace MathTrainer
       return false;
     }
     
-    static DoubleTable151()
+    static MarkArray()
     {}
   }
   
-  public sealed partial class StringSlots : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+  public sealed partial class MenuLabels : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
     { // класс с нулевой базой индексации
     
-    public StringSlots() : base()
+    public MenuLabels() : base()
     {
       this.NullBasedArray = new string[UpperIndex];
       {
@@ -523,9 +523,9 @@ namespace MathTrainer
       }
     }
     
-    public StringSlots Clone()
+    public MenuLabels Clone()
     {
-      StringSlots copy = new StringSlots();
+      MenuLabels copy = new MenuLabels();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
       return copy;
     }
@@ -556,10 +556,10 @@ namespace MathTrainer
       return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
     }
     
-    public static System.Boolean operator==(StringSlots a, StringSlots b)
+    public static System.Boolean operator==(MenuLabels a, MenuLabels b)
     {
       System.Int32 i = 0;
-      while (i < StringSlots.UpperIndex)
+      while (i < MenuLabels.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -570,10 +570,10 @@ namespace MathTrainer
       return true;
     }
     
-    public static System.Boolean operator!=(StringSlots a, StringSlots b)
+    public static System.Boolean operator!=(MenuLabels a, MenuLabels b)
     {
       System.Int32 i = 0;
-      while (i < StringSlots.UpperIndex)
+      while (i < MenuLabels.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -584,14 +584,14 @@ namespace MathTrainer
       return false;
     }
     
-    static StringSlots()
+    static MenuLabels()
     {}
   }
   
-  public sealed partial class StringVector : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
+  public sealed partial class PeriodMenuLabels : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
     { // класс с нулевой базой индексации
     
-    public StringVector() : base()
+    public PeriodMenuLabels() : base()
     {
       this.NullBasedArray = new string[UpperIndex];
       {
@@ -605,9 +605,9 @@ namespace MathTrainer
       }
     }
     
-    public StringVector Clone()
+    public PeriodMenuLabels Clone()
     {
-      StringVector copy = new StringVector();
+      PeriodMenuLabels copy = new PeriodMenuLabels();
       System.Array.Copy(this.NullBasedArray, copy.NullBasedArray, UpperIndex);
       return copy;
     }
@@ -638,10 +638,10 @@ namespace MathTrainer
       return ((System.Collections.Generic.IEnumerable<string>)this.NullBasedArray).GetEnumerator();
     }
     
-    public static System.Boolean operator==(StringVector a, StringVector b)
+    public static System.Boolean operator==(PeriodMenuLabels a, PeriodMenuLabels b)
     {
       System.Int32 i = 0;
-      while (i < StringVector.UpperIndex)
+      while (i < PeriodMenuLabels.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -652,10 +652,10 @@ namespace MathTrainer
       return true;
     }
     
-    public static System.Boolean operator!=(StringVector a, StringVector b)
+    public static System.Boolean operator!=(PeriodMenuLabels a, PeriodMenuLabels b)
     {
       System.Int32 i = 0;
-      while (i < StringVector.UpperIndex)
+      while (i < PeriodMenuLabels.UpperIndex)
         {
         if (!(a.NullBasedArray[i] == b.NullBasedArray[i]))
           {
@@ -666,7 +666,7 @@ namespace MathTrainer
       return false;
     }
     
-    static StringVector()
+    static PeriodMenuLabels()
     {}
   }
 }

@@ -32,7 +32,7 @@ namespace Subtraction.Quiz
 		public static int max = 0;
 		public static int MenuChoice = 0;
 		public static int QuestionNumber = 0;
-		public static int MouseButtonState = 0;
+		public static int MouseMode = 0;
 		public static int MouseX = 0;
 		public static int MouseY = 0;
 		public static int WindowOffsetX = 0;
@@ -63,9 +63,9 @@ namespace Subtraction.Quiz
 			GraphABC.GraphABC.MoveTo(x1, y1);
 			MouseX = x1;
 			MouseY = y1;
-			if (mb == 1 && (MouseButtonState == 5))
+			if (mb == 1 && (MouseMode == 5))
 				LastChar = PABCSystem.PABCSystem.Chr(13);
-			MouseButtonState = 0;
+			MouseMode = 0;
 		}
 		
 		public static void MouseMove(int x1, int y1, int mb)
@@ -551,7 +551,7 @@ namespace Subtraction.Quiz
 							MenuSelection = item;
 							// A value of 5 tells MouseDown that the pointer is over an item, so a
 							// left click is turned into Enter.
-							MouseButtonState = 5;
+							MouseMode = 5;
 							MenuChoice = menusl(13);
 						}
 					}
@@ -890,7 +890,7 @@ namespace Subtraction.Quiz
 							&& MenuSelection != item)
 						{
 							MenuSelection = item;
-							MouseButtonState = 5;
+							MouseMode = 5;
 							MenuChoice = menu_per(4);
 						}
 					}
