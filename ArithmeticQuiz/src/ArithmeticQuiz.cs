@@ -416,8 +416,8 @@ public partial class ArithmeticQuiz
 	{
 		Pabc.Assign(ResultFile, "mat1.key");
 		Pabc.Reset(ResultFile);
-		double se = 0; int n = 300;
-		for (int i = 1; i <= n; i++)
+		double total = 0;
+		for (int i = 1; i <= 300; i++)
 		{
 			Pabc.Readln(ResultFile, ref schet_rez.NullBasedArray[i - 1]);
 			// Lines longer than 100 characters are dropped to empty. This caps one mark at 10.0,
@@ -430,10 +430,10 @@ public partial class ArithmeticQuiz
 			// Each iteration draws one more block one pixel to the right, giving a 300-step
 			// progress bar.
 			Graph.TextOut(245 + i, 150, "▉");
-			se = se + otm_rez.NullBasedArray[i - 1];
+			total = total + otm_rez.NullBasedArray[i - 1];
 		}
 		Pabc.Close(ResultFile);
-		return se;
+		return total;
 	}
 
 	/// <summary>

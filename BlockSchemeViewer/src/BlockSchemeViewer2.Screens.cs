@@ -392,41 +392,40 @@ namespace BlockSchemeViewer
         /// </summary>
         public static int menuzadpr(int mm)
         {
-            MenuLabels a4 = new MenuLabels();
-            a4.NullBasedArray[0] = "Линейные схемы: сложение, вычитание";
-            a4.NullBasedArray[1] = "Линейные схемы: все действия";
-            a4.NullBasedArray[2] = "Ветвление: сложение, вычитание";
-            a4.NullBasedArray[3] = "Ветвление: все действия";
-            a4.NullBasedArray[4] = "Цикл c предусловием: сложение, вычитание";
-            a4.NullBasedArray[5] = "Цикл с предусловием: все действия";
-            a4.NullBasedArray[6] = "Цикл с параметром: сложение, вычитание";
-            a4.NullBasedArray[7] = "Цикл с параметром: все действия";
-            a4.NullBasedArray[8] = "Цикл c постусловием: сложение, вычитание";
-            a4.NullBasedArray[9] = "Цикл с постусловием: все действия";
-            a4.NullBasedArray[10] = "Схемы повышенной сложности*";
-            a4.NullBasedArray[11] = "Выход";
+            MenuLabels labels = new MenuLabels();
+            labels.NullBasedArray[0] = "Линейные схемы: сложение, вычитание";
+            labels.NullBasedArray[1] = "Линейные схемы: все действия";
+            labels.NullBasedArray[2] = "Ветвление: сложение, вычитание";
+            labels.NullBasedArray[3] = "Ветвление: все действия";
+            labels.NullBasedArray[4] = "Цикл c предусловием: сложение, вычитание";
+            labels.NullBasedArray[5] = "Цикл с предусловием: все действия";
+            labels.NullBasedArray[6] = "Цикл с параметром: сложение, вычитание";
+            labels.NullBasedArray[7] = "Цикл с параметром: все действия";
+            labels.NullBasedArray[8] = "Цикл c постусловием: сложение, вычитание";
+            labels.NullBasedArray[9] = "Цикл с постусловием: все действия";
+            labels.NullBasedArray[10] = "Схемы повышенной сложности*";
+            labels.NullBasedArray[11] = "Выход";
             // max is a shared field, so calling this method changes max for all other code that
             // reads it.
             max = mm;
             GraphABC.GraphABC.Font().Size = 15;
             GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;
             int k;
-            int _2 = max;
-            for (k = 1; k <= _2; k++)
+            for (k = 1; k <= max; k++)
             {
                 if (MenuIndex == k)
                 {
                     GraphABC.GraphABC.SetBrushColor(Color.Blue);
                     GraphABC.GraphABC.Font().Color = Color.Yellow;
                     GraphABC.GraphABC.FillRoundRect(200, k * 40, 660, 30 + k * 40, 10, 10);
-                    GraphABC.GraphABC.TextOut(210, 4 + k * 40, a4.NullBasedArray[k - 1]);
+                    GraphABC.GraphABC.TextOut(210, 4 + k * 40, labels.NullBasedArray[k - 1]);
                 }
                 else
                 {
                     GraphABC.GraphABC.SetBrushColor(Color.SpringGreen);
                     GraphABC.GraphABC.Font().Color = Color.Red;
                     GraphABC.GraphABC.FillRoundRect(200, k * 40, 660, 30 + k * 40, 10, 10);
-                    GraphABC.GraphABC.TextOut(210, 4 + k * 40, a4.NullBasedArray[k - 1]);
+                    GraphABC.GraphABC.TextOut(210, 4 + k * 40, labels.NullBasedArray[k - 1]);
                 }
             }
             return MenuIndex;
@@ -516,8 +515,7 @@ namespace BlockSchemeViewer
             GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;
             GraphABC.GraphABC.TextOut(335, 19, " Таблица   результатов ");
             int k;
-            int _3 = rezult;
-            for (k = 1; k <= _3; k++)
+            for (k = 1; k <= rezult; k++)
             {
                 // Row k shows and sums topic k's own mark, kept in otm slot 139 + k.
                 if (k % 13 != 0)
@@ -582,33 +580,32 @@ namespace BlockSchemeViewer
         /// </summary>
         public static int menu_per(int mm)
         {
-            RepeatMenuLabels a20 = new RepeatMenuLabels();
-            a20.NullBasedArray[0] = "Повторить тест без сохранения результата";
-            a20.NullBasedArray[1] = "Повторить тест с сохранением результата";
-            a20.NullBasedArray[2] = "Выход c сохранением результата";
-            a20.NullBasedArray[3] = "Выход без сохранения результата";
+            RepeatMenuLabels labels = new RepeatMenuLabels();
+            labels.NullBasedArray[0] = "Повторить тест без сохранения результата";
+            labels.NullBasedArray[1] = "Повторить тест с сохранением результата";
+            labels.NullBasedArray[2] = "Выход c сохранением результата";
+            labels.NullBasedArray[3] = "Выход без сохранения результата";
             max = mm;
             GraphABC.GraphABC.SetBrushColor(Color.LightBlue);
             GraphABC.GraphABC.Font().Size = 15;
             GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;
             GraphABC.GraphABC.SetFontName("Times New Roman");
             int k;
-            int _4 = max;
-            for (k = 1; k <= _4; k++)
+            for (k = 1; k <= max; k++)
             {
                 if (MenuIndex == k)
                 {
                     GraphABC.GraphABC.SetBrushColor(Color.Yellow);
                     GraphABC.GraphABC.Font().Color = Color.Red;
                     GraphABC.GraphABC.FillRoundRect(200, 205 + k * 50, 600, 240 + k * 50, 10, 10);
-                    GraphABC.GraphABC.TextOut(210, 210 + k * 50, a20.NullBasedArray[k - 1]);
+                    GraphABC.GraphABC.TextOut(210, 210 + k * 50, labels.NullBasedArray[k - 1]);
                 }
                 else
                 {
                     GraphABC.GraphABC.SetBrushColor(Color.Blue);
                     GraphABC.GraphABC.Font().Color = Color.Yellow;
                     GraphABC.GraphABC.FillRoundRect(200, 205 + k * 50, 600, 240 + k * 50, 10, 10);
-                    GraphABC.GraphABC.TextOut(210, 210 + k * 50, a20.NullBasedArray[k - 1]);
+                    GraphABC.GraphABC.TextOut(210, 210 + k * 50, labels.NullBasedArray[k - 1]);
                 }
             }
             return MenuIndex;

@@ -276,20 +276,20 @@ namespace MultiplicationTrainer
     public static int menusl(int mm)
     {
       int Result = default(int);
-      MainMenuItems aaa = new MainMenuItems();
-      aaa.NullBasedArray[0] = "Умножение на 2";
-      aaa.NullBasedArray[1] = "Умножение на 3";
-      aaa.NullBasedArray[2] = "Умножение на 4";
-      aaa.NullBasedArray[3] = "Умножение на 5";
-      aaa.NullBasedArray[4] = "Умножение на 6";
-      aaa.NullBasedArray[5] = "Умножение на 7";
-      aaa.NullBasedArray[6] = "Умножение на 8";
-      aaa.NullBasedArray[7] = "Умножение на 9";
-      aaa.NullBasedArray[8] = "Вся таблица умножения";
-      aaa.NullBasedArray[9] = "Умножение двузначных и однозначных";
-      aaa.NullBasedArray[10] = "Умножение трехзначных и двузначных";
-      aaa.NullBasedArray[11] = "Умножение многозначных";
-      aaa.NullBasedArray[12] = "Выход";
+      MainMenuItems labels = new MainMenuItems();
+      labels.NullBasedArray[0] = "Умножение на 2";
+      labels.NullBasedArray[1] = "Умножение на 3";
+      labels.NullBasedArray[2] = "Умножение на 4";
+      labels.NullBasedArray[3] = "Умножение на 5";
+      labels.NullBasedArray[4] = "Умножение на 6";
+      labels.NullBasedArray[5] = "Умножение на 7";
+      labels.NullBasedArray[6] = "Умножение на 8";
+      labels.NullBasedArray[7] = "Умножение на 9";
+      labels.NullBasedArray[8] = "Вся таблица умножения";
+      labels.NullBasedArray[9] = "Умножение двузначных и однозначных";
+      labels.NullBasedArray[10] = "Умножение трехзначных и двузначных";
+      labels.NullBasedArray[11] = "Умножение многозначных";
+      labels.NullBasedArray[12] = "Выход";
       max = mm;
       GraphABC.GraphABC.Font().Size = 14;
       GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;
@@ -304,14 +304,14 @@ namespace MultiplicationTrainer
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.Blue);
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Yellow;
             GraphABC.GraphABC.FillRoundRect(200, i * 40, 620, 30 + i * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(210, 4 + i * 40, aaa.NullBasedArray[i - 1]);
+            GraphABC.GraphABC.TextOut(210, 4 + i * 40, labels.NullBasedArray[i - 1]);
           }
           else
           {
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.SpringGreen);
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Red;
             GraphABC.GraphABC.FillRoundRect(200, i * 40, 620, 30 + i * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(210, 4 + i * 40, aaa.NullBasedArray[i - 1]);
+            GraphABC.GraphABC.TextOut(210, 4 + i * 40, labels.NullBasedArray[i - 1]);
           }
           if (i >= last) break;
           i++;
@@ -383,7 +383,7 @@ namespace MultiplicationTrainer
     {
       sum = 0;
       DrawWindowBorder();
-      int yyre = 1;
+      int row = 1;
       GraphABC.GraphABC.SetBrushStyle(GraphABC.BrushStyleType.bsSolid);
       GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.Yellow);
       GraphABC.GraphABC.Font().Color = System.Drawing.Color.Black;
@@ -404,15 +404,15 @@ namespace MultiplicationTrainer
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.Blue);
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Yellow;
             PABCSystem.PABCSystem.Str(i, ref ResultText);
-            GraphABC.GraphABC.FillRoundRect(150, yyre * 40, 190, 30 + yyre * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(160, 4 + yyre * 40, ResultText);
-            GraphABC.GraphABC.FillRoundRect(200, yyre * 40, 650, 30 + yyre * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(210, 4 + yyre * 40, tema.NullBasedArray[i - 1]);
+            GraphABC.GraphABC.FillRoundRect(150, row * 40, 190, 30 + row * 40, 10, 10);
+            GraphABC.GraphABC.TextOut(160, 4 + row * 40, ResultText);
+            GraphABC.GraphABC.FillRoundRect(200, row * 40, 650, 30 + row * 40, 10, 10);
+            GraphABC.GraphABC.TextOut(210, 4 + row * 40, tema.NullBasedArray[i - 1]);
             PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[34 + i] * 10.0) / 10.0, ref ResultText);
-            GraphABC.GraphABC.FillRoundRect(660, yyre * 40, 720, 30 + yyre * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(670, 4 + yyre * 40, ResultText);
+            GraphABC.GraphABC.FillRoundRect(660, row * 40, 720, 30 + row * 40, 10, 10);
+            GraphABC.GraphABC.TextOut(670, 4 + row * 40, ResultText);
             sum += otm.NullBasedArray[34 + i];
-            yyre++;
+            row++;
           }
           else
           {
@@ -420,20 +420,20 @@ namespace MultiplicationTrainer
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.Blue);
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Yellow;
             PABCSystem.PABCSystem.Str(i, ref ResultText);
-            GraphABC.GraphABC.FillRoundRect(150, yyre * 40, 190, 30 + yyre * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(160, 4 + yyre * 40, ResultText);
-            GraphABC.GraphABC.FillRoundRect(200, yyre * 40, 650, 30 + yyre * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(210, 4 + yyre * 40, tema.NullBasedArray[i - 1]);
+            GraphABC.GraphABC.FillRoundRect(150, row * 40, 190, 30 + row * 40, 10, 10);
+            GraphABC.GraphABC.TextOut(160, 4 + row * 40, ResultText);
+            GraphABC.GraphABC.FillRoundRect(200, row * 40, 650, 30 + row * 40, 10, 10);
+            GraphABC.GraphABC.TextOut(210, 4 + row * 40, tema.NullBasedArray[i - 1]);
             PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[i] * 10.0) / 10.0, ref ResultText);
-            GraphABC.GraphABC.FillRoundRect(660, yyre * 40, 720, 30 + yyre * 40, 10, 10);
-            GraphABC.GraphABC.TextOut(670, 4 + yyre * 40, ResultText);
+            GraphABC.GraphABC.FillRoundRect(660, row * 40, 720, 30 + row * 40, 10, 10);
+            GraphABC.GraphABC.TextOut(670, 4 + row * 40, ResultText);
             LastChar = PABCSystem.PABCSystem.Chr(249);
             GraphABC.GraphABC.Font().Size = 13;
             GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;
             GraphABC.GraphABC.TextOut(220, 555, " Для продолжения нажмите клавишу ENTER ");
             while (PABCSystem.PABCSystem.Ord(LastChar) != 13) {}
             LastChar = PABCSystem.PABCSystem.Chr(249);
-            yyre = 1;
+            row = 1;
             DrawWindowBorder();
             GraphABC.GraphABC.SetBrushStyle(GraphABC.BrushStyleType.bsSolid);
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.DarkGreen);
@@ -454,11 +454,11 @@ namespace MultiplicationTrainer
     public static int menu_per(int mm)
     {
       int Result = default(int);
-      ResultMenuItems aaa = new ResultMenuItems();
-      aaa.NullBasedArray[0] = "Повторить тест без сохранения результата";
-      aaa.NullBasedArray[1] = "Повторить тест с сохранением результата";
-      aaa.NullBasedArray[2] = "Выход c сохранением результата";
-      aaa.NullBasedArray[3] = "Выход без сохранения результата";
+      ResultMenuItems labels = new ResultMenuItems();
+      labels.NullBasedArray[0] = "Повторить тест без сохранения результата";
+      labels.NullBasedArray[1] = "Повторить тест с сохранением результата";
+      labels.NullBasedArray[2] = "Выход c сохранением результата";
+      labels.NullBasedArray[3] = "Выход без сохранения результата";
       max = mm;
       GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.LightBlue);
       GraphABC.GraphABC.Font().Size = 15;
@@ -474,14 +474,14 @@ namespace MultiplicationTrainer
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.Yellow);
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Red;
             GraphABC.GraphABC.FillRoundRect(200, 205 + i * 50, 600, 240 + i * 50, 10, 10);
-            GraphABC.GraphABC.TextOut(210, 210 + i * 50, aaa.NullBasedArray[i - 1]);
+            GraphABC.GraphABC.TextOut(210, 210 + i * 50, labels.NullBasedArray[i - 1]);
           }
           else
           {
             GraphABC.GraphABC.SetBrushColor(System.Drawing.Color.Blue);
             GraphABC.GraphABC.Font().Color = System.Drawing.Color.Yellow;
             GraphABC.GraphABC.FillRoundRect(200, 205 + i * 50, 600, 240 + i * 50, 10, 10);
-            GraphABC.GraphABC.TextOut(210, 210 + i * 50, aaa.NullBasedArray[i - 1]);
+            GraphABC.GraphABC.TextOut(210, 210 + i * 50, labels.NullBasedArray[i - 1]);
           }
           if (i >= last) break;
           i++;
@@ -499,35 +499,35 @@ namespace MultiplicationTrainer
     {
       PABCSystem.PABCSystem.Assign(ResultFile, "mat1.key");
       PABCSystem.PABCSystem.Reset(ResultFile);
-      int yy;
-      double sum11 = 0;
+      int line;
+      double total = 0;
       int last = 300;
-      yy = 1;
-      if (!(yy > last))
+      line = 1;
+      if (!(line > last))
       {
         while (true)
         {
           // Each of the 300 lines holds one saved score, written as a run of characters whose
           // length is ten times the score. Lines longer than 100 characters are emptied, so any
           // score above 10.0 loads as 0.
-          PABCSystem.PABCSystem.Readln(ResultFile, ref schet_rez.NullBasedArray[yy - 1]);
-          if (PABCSystem.PABCSystem.Length(schet_rez.NullBasedArray[yy - 1]) > 100)
+          PABCSystem.PABCSystem.Readln(ResultFile, ref schet_rez.NullBasedArray[line - 1]);
+          if (PABCSystem.PABCSystem.Length(schet_rez.NullBasedArray[line - 1]) > 100)
           {
-            schet_rez.NullBasedArray[yy - 1] = "";
+            schet_rez.NullBasedArray[line - 1] = "";
           }
           // The score comes back from the line length alone, never from the characters. For
           // example, a 75-character line gives 7.5.
-          otm_rez.NullBasedArray[yy - 1] = PABCSystem.PABCSystem.Length(schet_rez.NullBasedArray[yy - 1]) / 10.0;
-          PABCSystem.PABCSystem.Str(otm_rez.NullBasedArray[yy - 1], ref otm_rezS.NullBasedArray[yy - 1]);
+          otm_rez.NullBasedArray[line - 1] = PABCSystem.PABCSystem.Length(schet_rez.NullBasedArray[line - 1]) / 10.0;
+          PABCSystem.PABCSystem.Str(otm_rez.NullBasedArray[line - 1], ref otm_rezS.NullBasedArray[line - 1]);
           GraphABC.GraphABC.SetFontSize(20);
-          GraphABC.GraphABC.TextOut(245 + yy, 150, "▉");
-          sum11 += otm_rez.NullBasedArray[yy - 1];
-          if (yy >= last) break;
-          yy++;
+          GraphABC.GraphABC.TextOut(245 + line, 150, "▉");
+          total += otm_rez.NullBasedArray[line - 1];
+          if (line >= last) break;
+          line++;
         }
       }
       PABCSystem.PABCSystem.Close(ResultFile);
-      return sum11;
+      return total;
     }
 
     /// <summary>
@@ -538,17 +538,17 @@ namespace MultiplicationTrainer
       PABCSystem.PABCSystem.Assign(ResultFile, "mat1.key");
       PABCSystem.PABCSystem.Rewrite(ResultFile);
       GraphABC.GraphABC.SetFontColor(System.Drawing.Color.Red);
-      int yy;
+      int line;
       int last = 300;
-      yy = 1;
-      if (!(yy > last))
+      line = 1;
+      if (!(line > last))
       {
         while (true)
         {
-          PABCSystem.PABCSystem.Writeln(ResultFile, schet_rez.NullBasedArray[yy - 1]);
-          GraphABC.GraphABC.TextOut(245 + yy, 150, "▉");
-          if (yy >= last) break;
-          yy++;
+          PABCSystem.PABCSystem.Writeln(ResultFile, schet_rez.NullBasedArray[line - 1]);
+          GraphABC.GraphABC.TextOut(245 + line, 150, "▉");
+          if (line >= last) break;
+          line++;
         }
       }
       PABCSystem.PABCSystem.Close(ResultFile);

@@ -350,7 +350,7 @@ namespace Subtraction.Quiz
 		{
 			sum = 0d;
 			DrawFrame();
-			int aa = 1;
+			int row = 1;
 			GraphABC.GraphABC.SetBrushStyle(GraphABC.BrushStyleType.bsSolid);
 			GraphABC.GraphABC.SetBrushColor(Color.Yellow);
 			GraphABC.GraphABC.Font().Color = Color.Black;
@@ -366,15 +366,15 @@ namespace Subtraction.Quiz
 					GraphABC.GraphABC.SetBrushColor(Color.Blue);
 					GraphABC.GraphABC.Font().Color = Color.Yellow;
 					PABCSystem.PABCSystem.Str(i, ref ResultText);
-					GraphABC.GraphABC.FillRoundRect(150, aa * 40, 190, 30 + aa * 40, 10, 10);
-					GraphABC.GraphABC.TextOut(160, 4 + aa * 40, ResultText);
-					GraphABC.GraphABC.FillRoundRect(200, aa * 40, 650, 30 + aa * 40, 10, 10);
-					GraphABC.GraphABC.TextOut(210, 4 + aa * 40, tema.NullBasedArray[i - 1]);
+					GraphABC.GraphABC.FillRoundRect(150, row * 40, 190, 30 + row * 40, 10, 10);
+					GraphABC.GraphABC.TextOut(160, 4 + row * 40, ResultText);
+					GraphABC.GraphABC.FillRoundRect(200, row * 40, 650, 30 + row * 40, 10, 10);
+					GraphABC.GraphABC.TextOut(210, 4 + row * 40, tema.NullBasedArray[i - 1]);
 					PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[22 + i] * 10d) / 10d, ref ResultText);
-					GraphABC.GraphABC.FillRoundRect(660, aa * 40, 720, 30 + aa * 40, 10, 10);
-					GraphABC.GraphABC.TextOut(670, 4 + aa * 40, ResultText);
+					GraphABC.GraphABC.FillRoundRect(660, row * 40, 720, 30 + row * 40, 10, 10);
+					GraphABC.GraphABC.TextOut(670, 4 + row * 40, ResultText);
 					sum += otm.NullBasedArray[22 + i];
-					aa++;
+					row++;
 				}
 				else
 				{
@@ -382,13 +382,13 @@ namespace Subtraction.Quiz
 					GraphABC.GraphABC.SetBrushColor(Color.Blue);
 					GraphABC.GraphABC.Font().Color = Color.Yellow;
 					PABCSystem.PABCSystem.Str(i, ref ResultText);
-					GraphABC.GraphABC.FillRoundRect(150, aa * 40, 190, 30 + aa * 40, 10, 10);
-					GraphABC.GraphABC.TextOut(160, 4 + aa * 40, ResultText);
-					GraphABC.GraphABC.FillRoundRect(200, aa * 40, 650, 30 + aa * 40, 10, 10);
-					GraphABC.GraphABC.TextOut(210, 4 + aa * 40, tema.NullBasedArray[i - 1]);
+					GraphABC.GraphABC.FillRoundRect(150, row * 40, 190, 30 + row * 40, 10, 10);
+					GraphABC.GraphABC.TextOut(160, 4 + row * 40, ResultText);
+					GraphABC.GraphABC.FillRoundRect(200, row * 40, 650, 30 + row * 40, 10, 10);
+					GraphABC.GraphABC.TextOut(210, 4 + row * 40, tema.NullBasedArray[i - 1]);
 					PABCSystem.PABCSystem.Str(PABCSystem.PABCSystem.Round(otm.NullBasedArray[i] * 10d) / 10d, ref ResultText);
-					GraphABC.GraphABC.FillRoundRect(660, aa * 40, 720, 30 + aa * 40, 10, 10);
-					GraphABC.GraphABC.TextOut(670, 4 + aa * 40, ResultText);
+					GraphABC.GraphABC.FillRoundRect(660, row * 40, 720, 30 + row * 40, 10, 10);
+					GraphABC.GraphABC.TextOut(670, 4 + row * 40, ResultText);
 					LastChar = PABCSystem.PABCSystem.Chr(249);
 					GraphABC.GraphABC.Font().Size = 13;
 					GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;
@@ -397,7 +397,7 @@ namespace Subtraction.Quiz
 					{
 					}
 					LastChar = PABCSystem.PABCSystem.Chr(249);
-					aa = 1;
+					row = 1;
 					DrawFrame();
 					GraphABC.GraphABC.SetBrushStyle(GraphABC.BrushStyleType.bsSolid);
 					GraphABC.GraphABC.SetBrushColor(Color.DarkGreen);
