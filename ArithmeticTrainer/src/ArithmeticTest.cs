@@ -414,7 +414,7 @@ namespace ArithmeticTrainer
 			Graph.SetFontColor(Color.Red);
 			for (int line = 1; line <= 300; line++)
 			{
-				Pabc.Writeln(ResultFile, (object)schet_rez.NullBasedArray[line - 1]);
+				Pabc.Writeln(ResultFile, schet_rez.NullBasedArray[line - 1]);
 				Graph.TextOut(245 + line, 150, "▉");
 			}
 			Pabc.Close(ResultFile);
@@ -804,8 +804,8 @@ namespace ArithmeticTrainer
 			{
 				IsInitialized = true;
 				Pabc.IsConsoleApplication = false;
-				Pabc.__CONFIG__.Add("locale", (object)"ru");
-				Pabc.__CONFIG__.Add("full_locale", (object)"ru-RU");
+				Pabc.__CONFIG__.Add("locale", "ru");
+				Pabc.__CONFIG__.Add("full_locale", "ru-RU");
 				PABCSystem_implementation______.PABCSystem_implementation______.__InitModule__();
 				PABCExtensions_implementation______.PABCExtensions_implementation______.__InitModule__();
 				GraphABCHelper_implementation______.GraphABCHelper_implementation______.__InitModule__();
@@ -834,10 +834,6 @@ namespace ArithmeticTrainer
 			if (tema == null) tema = new TextList();
 			if (prim1 == null) prim1 = new TextList();
 			if (otm == null) otm = new ScoreList();
-		}
-
-		public ArithmeticTest()
-		{
 		}
 	}
 }

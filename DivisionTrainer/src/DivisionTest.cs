@@ -502,7 +502,7 @@ namespace DivisionTrainer
             GraphABC.GraphABC.SetFontColor(Color.Red);
             for (int ii = 1; ii <= 300; ii++)
             {
-                SysConsts.Writeln(ResultFile, (object)schet_rez.NullBasedArray[ii - 1]);
+                SysConsts.Writeln(ResultFile, schet_rez.NullBasedArray[ii - 1]);
 
                 GraphABC.GraphABC.TextOut(245 + ii, 150, "▉");
             }

@@ -420,7 +420,7 @@ public static int menu_per(int mm)
     SetFontColor(Color.Red);
   for(int ii=1; ii<=300; ii++) {
  	
-    Writeln(ReportFile, (object)schet_rez.NullBasedArray[ii-1]);
+    Writeln(ReportFile, schet_rez.NullBasedArray[ii-1]);
      
       TextOut(245+ii,150,"▉");
       }

@@ -374,7 +374,7 @@ namespace MathTrainer
 			GraphABC.SetFontColor(Color.Red);
 			for (int line = 1; line <= 300; line++)
 			{
-				PABCSystem.Writeln(OutputFile, (object)schet_rez[line - 1]);
+				PABCSystem.Writeln(OutputFile, schet_rez[line - 1]);
 				GraphABC.TextOut(245 + line, 150, "▉");
 			}
 			PABCSystem.Close(OutputFile);

@@ -181,13 +181,6 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    /// <summary>
-    /// An explicit static constructor, even an empty one, makes static field initializers run at
-    /// the first use of the type rather than at a time the runtime chooses.
-    /// </summary>
-    static ResultTextArray()
-    {}
   }
   
   /// <summary>
@@ -267,9 +260,6 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    static ResultMarkArray()
-    {}
   }
   
   /// <summary>
@@ -348,9 +338,6 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    static ResultMarkTextArray()
-    {}
   }
   
   public sealed partial class TextArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
@@ -426,9 +413,6 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    static TextArray()
-    {}
   }
   
   public sealed partial class MarkArray : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
@@ -501,9 +485,6 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    static MarkArray()
-    {}
   }
   
   public sealed partial class MenuLabels : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
@@ -583,9 +564,6 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    static MenuLabels()
-    {}
   }
   
   public sealed partial class PeriodMenuLabels : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<string>
@@ -665,8 +643,5 @@ namespace MathTrainer
       }
       return false;
     }
-    
-    static PeriodMenuLabels()
-    {}
   }
 }
